@@ -1,0 +1,14 @@
+using System.Windows.Forms;
+
+namespace TasksAndProjectsOutlookAddin
+{
+    public partial class FormProductId : Form
+    {
+        public FormProductId()
+        {
+            InitializeComponent();
+            // Read once at construction; the text box is disabled.
+            productIdText.Text = DramezoUtil.getWindowsProductId();
+        }
+    }
+}
