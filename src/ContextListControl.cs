@@ -65,7 +65,12 @@ namespace TasksAndProjectsOutlookAddin
 
             this.contextsBS = new BindingSource();
             contextsBS.DataSource = _dataModel.GetContextsBindingList();
-            contextsBS.Sort = "Name";
+            // ContextBindingList does not sort through the binding source; .NET ignores the Sort
+            // then, while Mono throws, so it is set only where the list supports it.
+            if (contextsBS.SupportsSorting)
+            {
+                contextsBS.Sort = "Name";
+            }
 
             this.contextsGridView.AutoGenerateColumns = false;
             this.contextsGridView.DataSource = contextsBS;
@@ -81,7 +86,7 @@ namespace TasksAndProjectsOutlookAddin
 
         void contextsGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
-            DramezoLog.getInstance().logError("DataError in contexts DGV: row=" + e.RowIndex + " col=" + e.ColumnIndex, e.Exception);
+            Logger.GetInstance().Error(GetType().Name, "DataError in contexts DGV: row=" + e.RowIndex + " col=" + e.ColumnIndex, e.Exception);
         }
 
         /// <summary>
@@ -113,7 +118,7 @@ namespace TasksAndProjectsOutlookAddin
             // Free-version limit: creation is refused once the number of displayed contexts
             // reaches MAX_FREE_TRIAL_CONTEXTS. No dialog opens and no event is raised.
             if (!m_stateController.FullVersionActivated &&
-                _dataModel.getContextsToDisplay().Count >= StateManager.MAX_FREE_TRIAL_CONTEXTS)
+                _dataModel.getContextsToDisplay().Count >= DramezoStateController.MAX_FREE_TRIAL_CONTEXTS)
             {
                 DramezoUtil.showBuyFullVersionNag(
                     "You have exceeded the number of contexts that the free version of the Dramezo Desktop App permits");

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using TasksAndProjectsOutlookAddin.Data;
-using TasksAndProjectsOutlookAddin.Util;
 using System.ComponentModel;
 
 using Outlook = Microsoft.Office.Interop.Outlook;

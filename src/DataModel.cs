@@ -1,5 +1,4 @@
 using System;
-using TasksAndProjectsOutlookAddin.DB;
 using System.ComponentModel;
 using System.Drawing;
 using TasksAndProjectsOutlookAddin.Properties;

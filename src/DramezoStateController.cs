@@ -21,6 +21,13 @@ namespace TasksAndProjectsOutlookAddin
         private static int FREE_TRIAL_LIMIT_DAYS = 14;
         private static int FREE_TRIAL_EXTENSION_DAYS = 14;
 
+        /// <summary>
+        /// What the free version permits; the first run's samples take 2 projects and 17 tasks.
+        /// </summary>
+        public static int MAX_FREE_TRIAL_PROJECTS = 5;
+        public static int MAX_FREE_TRIAL_CONTEXTS = 5;
+        public static int MAX_FREE_TRIAL_TO_DO_ITEMS = 25;
+
         private SyncPropsDBAdapter.SubscriptionStatus m_activationCodeSubscriptionStatus;
         private SyncPropsDBAdapter.SubscriptionStatus m_recurringSubscriptionStatus;
         private bool m_syncSubscriptionExpired;

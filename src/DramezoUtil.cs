@@ -23,9 +23,27 @@ namespace TasksAndProjectsOutlookAddin
         public static DateTime DATE_NONE = new DateTime(4501, 1, 1);
         #region Task delegation
 
+        /// <summary>
+        /// Opens a new Outlook mail that lists the tasks under the heading, for the user to address
+        /// and send.
+        /// </summary>
         public static void delegateObject(string headingName, Collection<Task> taskList)
         {
-            
+            System.Text.StringBuilder body = new System.Text.StringBuilder();
+            body.AppendLine(headingName).AppendLine();
+            foreach (Task task in taskList)
+            {
+                body.Append("- ").AppendLine(task.Name);
+                if (!String.IsNullOrEmpty(task.Note))
+                {
+                    body.Append("  ").AppendLine(task.Note);
+                }
+            }
+            Microsoft.Office.Interop.Outlook.MailItem mail = (Microsoft.Office.Interop.Outlook.MailItem)DataModelStore.OutlookApplication.CreateItem(
+                Microsoft.Office.Interop.Outlook.OlItemType.olMailItem);
+            mail.Subject = "Delegated tasks: " + headingName;
+            mail.Body = body.ToString();
+            mail.Display();
         }
 
         /// <summary>
@@ -59,7 +77,7 @@ namespace TasksAndProjectsOutlookAddin
             }
             catch (Exception e)
             {
-                DramezoLog.getInstance().logError("Error reading Windows Product ID from registry", e);
+                Logger.GetInstance().Error("DramezoUtil", "Error reading Windows Product ID from registry", e);
             }
             // Reached only after a logged registry failure; callers get an empty string rather
             // than an exception.

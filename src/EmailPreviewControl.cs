@@ -46,6 +46,8 @@ namespace TasksAndProjectsOutlookAddin
 			else
 			{
 				fromDisplayLabel.Text = EmailInfo.FromName;
+				viewEmailButton.Text = "View Email";
+				viewEmailButton.Enabled = true;
 				timestampLabelField.Text = EmailInfo.Timestamp;
 			}
 		}

@@ -61,7 +61,7 @@ namespace TasksAndProjectsOutlookAddin
         /// </summary>
         private void projectsGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
-            DramezoLog.getInstance().logError(@"DataError in projects DGV: row=" + e.RowIndex + " col=" + e.ColumnIndex, e.Exception);
+            Logger.GetInstance().Error(GetType().Name, @"DataError in projects DGV: row=" + e.RowIndex + " col=" + e.ColumnIndex, e.Exception);
         }
         
         /// <summary>
@@ -123,7 +123,7 @@ namespace TasksAndProjectsOutlookAddin
         {
             //only for free trial - limit no. of projects per user
             if (!m_stateController.FullVersionActivated &&
-                _dataModel.getProjectsToDisplay().Count >= StateManager.MAX_FREE_TRIAL_PROJECTS)
+                _dataModel.getProjectsToDisplay().Count >= DramezoStateController.MAX_FREE_TRIAL_PROJECTS)
             {
                 DramezoUtil.showBuyFullVersionNag("You have exceeded the number of projects"
                     + " that the free version of the Dramezo Desktop App permits.");
@@ -255,7 +255,7 @@ namespace TasksAndProjectsOutlookAddin
             }
             catch (Exception ex)
             {
-                DramezoLog.getInstance().logError("Error while interacting with projects", ex);
+                Logger.GetInstance().Error(GetType().Name, "Error while interacting with projects", ex);
                 MessageBox.Show("An unexpected error has occurred while interacting with projects. Please review the log.");
             }
         }

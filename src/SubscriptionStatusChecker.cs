@@ -132,7 +132,7 @@ namespace TasksAndProjectsOutlookAddin
                 LicenseKeyValidator.ActivationCodeState codeState = validator.VerifySyncSubscriptionCode(m_syncProperties.SyncUsername, newActivationCode);
                 // Only invalid and expired codes stop here. Any other state goes on to the
                 // comparison with the stored code.
-                if (codeState == LicenseKeyValidator.ActivationCodeState.InvalidCode || codeState == LicenseKeyValidator.ActivationCodeState.CodeExpired)
+                if (codeState == LicenseKeyValidator.ActivationCodeState.CodeInvalid || codeState == LicenseKeyValidator.ActivationCodeState.CodeExpired)
                 {
                     SignalErrorOccurred("Invalid or expired activation code. Please contact support for further assistance");
                     return;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using TasksAndProjectsOutlookAddin.API;
 using System.ComponentModel;
 
 namespace TasksAndProjectsOutlookAddin

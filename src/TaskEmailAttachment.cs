@@ -1,6 +1,5 @@
 using System;
 using Outlook = Microsoft.Office.Interop.Outlook;
-using DramezoCommon.DB.TO;
 
 namespace TasksAndProjectsOutlookAddin
 {
@@ -203,8 +202,20 @@ namespace TasksAndProjectsOutlookAddin
             get { return !String.IsNullOrEmpty(_entryId); }
         }
         
+        /// <summary>
+        /// Shows the mail in Outlook; a mail Outlook no longer has is logged and nothing is shown.
+        /// </summary>
         public void FindAndDisplayEmailItem()
         {
+            try
+            {
+                Outlook.MailItem mail = (Outlook.MailItem)DataModelStore.OutlookApplication.GetNamespace("MAPI").GetItemFromID(_entryId, _storeId);
+                mail.Display();
+            }
+            catch (Exception e)
+            {
+                Logger.GetInstance().Error(GetType().Name, "Email not found in Outlook: " + _entryId, e);
+            }
         }
     }
 }

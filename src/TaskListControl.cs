@@ -235,7 +235,7 @@ namespace TasksAndProjectsOutlookAddin
 
 		private void tasksGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
 		{
-			DramezoLog.getInstance().logError("DataError in DGV: row=" + e.RowIndex + " col=" + e.ColumnIndex, e.Exception);
+			Logger.GetInstance().Error(GetType().Name, "DataError in DGV: row=" + e.RowIndex + " col=" + e.ColumnIndex, e.Exception);
 		}
 
 		/// <summary>
@@ -361,7 +361,7 @@ namespace TasksAndProjectsOutlookAddin
 					}
 					catch (Exception ex)
 					{
-						DramezoLog.getInstance().logError(ex.Message, ex);
+						Logger.GetInstance().Error(GetType().Name, ex.Message, ex);
 					}
 				}
 			}
@@ -400,8 +400,8 @@ namespace TasksAndProjectsOutlookAddin
 		{
             // Blocks the dialog once the task count reaches the limit, so with a limit of N the
             // N-th task is the last one this path creates.
-            if (!StateManager.isFullVersionActivated() &&
-                _dataModel.GetTasks().Count >= StateManager.MAX_FREE_TRIAL_TO_DO_ITEMS)
+            if (!DramezoApp.Instance.StateController.FullVersionActivated &&
+                _dataModel.GetTasks().Count >= DramezoStateController.MAX_FREE_TRIAL_TO_DO_ITEMS)
             {
                 DramezoUtil.showBuyFullVersionNag("You have exceeded the number of tasks that the free version of the Dramezo Desktop App permits.");
                 return;

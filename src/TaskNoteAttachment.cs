@@ -82,8 +82,20 @@ namespace TasksAndProjectsOutlookAddin
             set { this._summary = value; }
         }
 
+        /// <summary>
+        /// Shows the note in Outlook; a note Outlook no longer has is logged and nothing is shown.
+        /// </summary>
         public void DisplayNote()
         {
+            try
+            {
+                Outlook.NoteItem note = (Outlook.NoteItem)DataModelStore.OutlookApplication.GetNamespace("MAPI").GetItemFromID(_entryId, null);
+                note.Display();
+            }
+            catch (Exception e)
+            {
+                Logger.GetInstance().Error(GetType().Name, "Note not found in Outlook: " + _entryId, e);
+            }
         }
     }
 

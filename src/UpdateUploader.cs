@@ -91,7 +91,7 @@ internal class UpdateUploader : BackgroundWorker {
 			// Wire up the resulting delegate
 			myDelegate = new UpdateUploader.ProcessSyncResultDelegate(ProcessSyncResponse);
 			// Call back to main thread passing in the result
-			frmProjects.GetInstance().Invoke(myDelegate);
+			VOSMainForm.GetInstance().Invoke(myDelegate);
         }
         catch (System.Net.WebException webEx)
         {
@@ -101,7 +101,7 @@ internal class UpdateUploader : BackgroundWorker {
             m_pendingSync.IsConnectionError = true;
             // call back to the main thread with the error
             myDelegate = new UpdateUploader.ProcessSyncResultDelegate(ProcessSyncError);
-            frmProjects.GetInstance().Invoke(myDelegate);
+            VOSMainForm.GetInstance().Invoke(myDelegate);
         }
 		catch (Exception e) {
 			// Attach exception to the PendingSync object

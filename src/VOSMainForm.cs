@@ -110,7 +110,7 @@ namespace TasksAndProjectsOutlookAddin
 
         private void activateStatusLabel_Click(object sender, EventArgs e)
         {
-            formActivate form = new formActivate();
+            SyncSubscriptionForm form = new SyncSubscriptionForm();
             // Modal, so this blocks until the activation dialog closes.
             form.ShowDialog();
         }
