@@ -85,6 +85,9 @@ internal class UpdateUploader : BackgroundWorker {
 			System.IO.StreamReader reader = new System.IO.StreamReader(dataStream);
 			// Read the content.
 			string serverResponse = reader.ReadToEnd();
+			// Closing the response frees its connection; the connections to one host are few.
+			reader.Close();
+			response.Close();
 
 			// Attach response to the PendingSync object
 			m_pendingSync.ServerResponse = serverResponse;

@@ -38,6 +38,7 @@ namespace TasksAndProjectsOutlookAddin
             this.dayTaskList = new TasksAndProjectsOutlookAddin.TaskListControl();
             this.overdueTaskList = new TasksAndProjectsOutlookAddin.TaskListControl();
             this.dayCalendar = new System.Windows.Forms.MonthCalendar();
+            this.calendarPanel = new System.Windows.Forms.Panel();
             this.emailTaskList = new TasksAndProjectsOutlookAddin.TaskListControl();
             this.emailPreviewControl = new TasksAndProjectsOutlookAddin.EmailPreviewControl();
             this.contactTaskList = new TasksAndProjectsOutlookAddin.TaskListControl();
@@ -116,7 +117,7 @@ namespace TasksAndProjectsOutlookAddin
             // 
             // dayTab
             // 
-            this.dayTab.Controls.Add(this.dayCalendar);
+            this.dayTab.Controls.Add(this.calendarPanel);
             this.dayTab.Controls.Add(this.daySplit);
             this.dayTab.Text = "Day";
             this.dayTab.UseVisualStyleBackColor = true;
@@ -232,11 +233,19 @@ namespace TasksAndProjectsOutlookAddin
             // 
             // dayCalendar
             // 
-            this.dayCalendar.Dock = System.Windows.Forms.DockStyle.Left;
+            this.dayCalendar.Location = new System.Drawing.Point(4, 4);
             this.dayCalendar.MaxSelectionCount = 1;
             this.dayCalendar.Name = "dayCalendar";
             this.dayCalendar.TabIndex = 20;
             this.dayCalendar.DateSelected += new System.Windows.Forms.DateRangeEventHandler(this.dayCalendar_DateSelected);
+            // 
+            // calendarPanel
+            // 
+            this.calendarPanel.Controls.Add(this.dayCalendar);
+            this.calendarPanel.Dock = System.Windows.Forms.DockStyle.Left;
+            this.calendarPanel.Name = "calendarPanel";
+            this.calendarPanel.Size = new System.Drawing.Size(200, 537);
+            this.calendarPanel.TabIndex = 30;
             // 
             // emailTaskList
             // 
@@ -336,6 +345,7 @@ namespace TasksAndProjectsOutlookAddin
         private TaskListControl dayTaskList;
         private TaskListControl overdueTaskList;
         private System.Windows.Forms.MonthCalendar dayCalendar;
+        private System.Windows.Forms.Panel calendarPanel;
         private TaskListControl emailTaskList;
         private EmailPreviewControl emailPreviewControl;
         private TaskListControl contactTaskList;
