@@ -22,7 +22,7 @@ namespace TasksAndProjectsOutlookAddin
         private static int FREE_TRIAL_EXTENSION_DAYS = 14;
 
         /// <summary>
-        /// What the free version permits; the first run's samples take 2 projects and 17 tasks.
+        /// What the free version permits; the first run's samples take 2 projects and 16 tasks.
         /// </summary>
         public static int MAX_FREE_TRIAL_PROJECTS = 5;
         public static int MAX_FREE_TRIAL_CONTEXTS = 5;

@@ -1,12 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Reflection;
 using System.Windows.Forms;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace TasksAndProjectsOutlookAddin.Tests
 {
     /// <summary>
-    /// Starts the add-in as Outlook would, on a data folder, and waits for its syncs.
+    /// Starts the add-in as Outlook would, on a data folder, and works its windows as a user would.
     /// </summary>
     static class TestApp
     {
@@ -26,6 +28,11 @@ namespace TasksAndProjectsOutlookAddin.Tests
         public static Outlook.Application StartFresh()
         {
             return Start(TestData.FreshDataFolder());
+        }
+
+        public static DataModel Model
+        {
+            get { return DataModelStore.GetDataModel(); }
         }
 
         /// <summary>
@@ -54,6 +61,92 @@ namespace TasksAndProjectsOutlookAddin.Tests
         {
             SyncController.GetInstance().StartSync();
             return WaitForSyncEnd();
+        }
+
+        public static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true)[0];
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        public static TaskListControl TaskList(string name)
+        {
+            return Find<TaskListControl>(DramezoApp.Instance.MainForm, name);
+        }
+
+        public static List<Task> Rows(TaskListControl taskList)
+        {
+            List<Task> tasks = new List<Task>();
+            foreach (DataGridViewRow row in taskList.DataGridView.Rows)
+            {
+                tasks.Add((Task)row.DataBoundItem);
+            }
+            return tasks;
+        }
+
+        public static void Select(TaskListControl taskList, Task task)
+        {
+            BindingSource source = Field<BindingSource>(taskList, "tasksBindingSource");
+            source.Position = source.IndexOf(task);
+        }
+
+        public static void Click(object owner, string name)
+        {
+            object item = owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(owner);
+            if (item is ToolStripItem) ((ToolStripItem)item).PerformClick();
+            else ((Button)item).PerformClick();
+        }
+
+        /// <summary>
+        /// Once a modal window opens, hands it to answer; returns the list that records which
+        /// windows were answered.
+        /// </summary>
+        public static List<Form> OnDialog(Action<Form> answer)
+        {
+            List<Form> answered = new List<Form>();
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form form in new List<Form>(OpenForms()))
+                {
+                    if (form.Modal && form.Visible)
+                    {
+                        timer.Stop();
+                        timer.Dispose();
+                        answered.Add(form);
+                        answer(form);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            return answered;
+        }
+
+        private static IEnumerable<Form> OpenForms()
+        {
+            foreach (Form form in Application.OpenForms) yield return form;
+        }
+
+        /// <summary>
+        /// Clicks the button with this text (ignoring the &amp; of its access key) on a window.
+        /// </summary>
+        public static void Press(Control window, string text)
+        {
+            foreach (Control control in window.Controls)
+            {
+                if (control is Button && control.Text.Replace("&", "") == text)
+                {
+                    ((Button)control).PerformClick();
+                    return;
+                }
+                Press(control, text);
+            }
         }
     }
 }
