@@ -102,7 +102,7 @@ namespace TasksAndProjectsOutlookAddin.Tests
         }
 
         /// <summary>
-        /// Once a modal window opens, hands it to answer; returns the list that records which
+        /// Once a modal window opens, hands the newest to answer; returns the list that records which
         /// windows were answered.
         /// </summary>
         public static List<Form> OnDialog(Action<Form> answer)
@@ -112,7 +112,9 @@ namespace TasksAndProjectsOutlookAddin.Tests
             timer.Interval = 50;
             timer.Tick += delegate
             {
-                foreach (Form form in new List<Form>(OpenForms()))
+                List<Form> forms = new List<Form>(OpenForms());
+                forms.Reverse();
+                foreach (Form form in forms)
                 {
                     if (form.Modal && form.Visible)
                     {
