@@ -106,7 +106,7 @@ namespace TasksAndProjectsOutlookAddin.Tests
             Assert.Empty(reloaded.getProjectsBindingList());
             Assert.Equal(4, reloaded.GetTasks().Count);
             Assert.All(reloaded.GetTasks(), t => Assert.False(t.isAssignedToProject()));
-            Assert.Empty(TestApp.Rows(TestApp.TaskList("projectTaskList")).Where(t => t.Project.Equals(sync)));
+            Assert.DoesNotContain(TestApp.Rows(TestApp.TaskList("projectTaskList")), t => t.Project.Equals(sync));
         }
 
         [Fact]
