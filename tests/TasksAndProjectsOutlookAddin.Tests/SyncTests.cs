@@ -1,5 +1,9 @@
 using System.Collections.Generic;
-using TasksAndProjects.ServiceClasses;
+using System.Drawing;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace TasksAndProjectsOutlookAddin.Tests
@@ -68,6 +72,112 @@ namespace TasksAndProjectsOutlookAddin.Tests
             Assert.Equal("Call the movers again", back.Name);
             Assert.Empty(back.GetContexts());
             Assert.Null(Model.FindContextByGlobalId(context.GlobalId));
+        }
+    
+        private static string StatusText()
+        {
+            return TestApp.Field<ToolStripStatusLabel>(DramezoApp.Instance.MainForm, "syncStatusLabel").Text;
+        }
+
+        [Fact]
+        public void LoginDialogRegistersOrLogsInAndShowsFailures()
+        {
+            TestApp.StartFresh();
+            string shown = null;
+            CloudSyncLogin login = new CloudSyncLogin();
+            login.SyncLoginComplete += delegate { shown = "complete"; };
+            login.Show();
+            TestApp.Find<TextBox>(login, "registerEmailTextBox").Text = "pat@example.org";
+            TestApp.Press(login, "Register");
+            Assert.Equal("Please enter an email and a password to register.", TestApp.Find<Label>(login, "errorLabel").Text);
+            TestApp.Find<TextBox>(login, "registerPasswordTextBox").Text = "secret";
+            TestApp.Press(login, "Register");
+            Assert.Equal("complete", shown);
+            Assert.True(DramezoApp.Instance.SyncProps.IsRegisteredForSync);
+            TestApp.WaitForSyncEnd();
+
+            TestApp.StartFresh();
+            login = new CloudSyncLogin();
+            login.Show();
+            TestApp.Find<TextBox>(login, "registerEmailTextBox").Text = "pat@example.org";
+            TestApp.Find<TextBox>(login, "registerPasswordTextBox").Text = "other";
+            TestApp.Press(login, "Register");
+            Assert.Equal("An account with this email already exists.", TestApp.Find<Label>(login, "errorLabel").Text);
+            TestApp.Find<TextBox>(login, "loginEmailTextBox").Text = "pat@example.org";
+            TestApp.Find<TextBox>(login, "loginPasswordTextBox").Text = "wrong";
+            TestApp.Press(login, "Log In");
+            Assert.Equal("Invalid email or password.", TestApp.Find<Label>(login, "errorLabel").Text);
+            Assert.False(DramezoApp.Instance.SyncProps.IsRegisteredForSync);
+            TestApp.Find<TextBox>(login, "loginPasswordTextBox").Text = "secret";
+            TestApp.Press(login, "Log In");
+            Assert.False(login.Visible);
+            Assert.Equal(SyncStatusUpdate.STATUS_COMPLETED, TestApp.WaitForSyncEnd());
+        }
+
+        [Fact]
+        public void RefusedLoginAsksThePasswordAgainThenSyncs()
+        {
+            TestApp.StartFresh();
+            Assert.True(Model.SyncActivator.RegisterForSync("pat@example.org", "secret", false).IsStatusOK());
+            TestApp.WaitForSyncEnd();
+            Model.createNewProject("Garden", "");
+            Model.SyncPropsDBAdapter.SyncPasswordHash = "stale";
+
+            List<Form> relogin = TestApp.OnDialog(delegate(Form dialog)
+            {
+                TestApp.Find<TextBox>(dialog, "passwordTextBox").Text = "secret";
+                TestApp.Press(dialog, "OK");
+            });
+            TestApp.Sync();
+            Assert.IsType<ReloginForm>(Assert.Single(relogin));
+            Assert.True(Model.GetTrickleLogDBAdapter().HasOustandingTrickles);
+
+            Assert.Equal(SyncStatusUpdate.STATUS_COMPLETED, TestApp.Sync());
+            Assert.True(Model.findProjectByName("Garden").IsAssignedGlobalId());
+            Assert.Equal("Sync Successful", StatusText());
+        }
+
+        [Fact]
+        public void ServerDownShowsTheConnectionFailure()
+        {
+            TestApp.StartFresh();
+            Assert.True(Model.SyncActivator.RegisterForSync("pat@example.org", "secret", false).IsStatusOK());
+            TestApp.WaitForSyncEnd();
+            m_server.Stop();
+
+            Assert.Equal(SyncStatusUpdate.STATUS_CONNECTION_ERROR, TestApp.Sync());
+            Assert.Equal("Network Connection Failure", StatusText());
+            Assert.Equal(Color.Red, TestApp.Field<ToolStripStatusLabel>(DramezoApp.Instance.MainForm, "syncStatusLabel").ForeColor);
+            Assert.True(TestApp.Field<ToolStripStatusLabel>(DramezoApp.Instance.MainForm, "viewLogLink").Visible);
+        }
+
+        [Fact]
+        public void UnreadableReplyIsASyncError()
+        {
+            TestApp.StartFresh();
+            Assert.True(Model.SyncActivator.RegisterForSync("pat@example.org", "secret", false).IsStatusOK());
+            TestApp.WaitForSyncEnd();
+            m_server.Stop();
+
+            HttpListener junk = new HttpListener();
+            junk.Prefixes.Add("http://127.0.0.1:18766/");
+            junk.Start();
+            new Thread(delegate()
+            {
+                HttpListenerContext context = junk.GetContext();
+                byte[] body = Encoding.UTF8.GetBytes("<html>Service moved");
+                context.Response.OutputStream.Write(body, 0, body.Length);
+                context.Response.Close();
+            }).Start();
+            try
+            {
+                Assert.Equal(SyncStatusUpdate.STATUS_ERROR, TestApp.Sync());
+                Assert.Equal("Sync Error", StatusText());
+            }
+            finally
+            {
+                junk.Close();
+            }
         }
     }
 }
