@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Diagnostics;
 using System.Data.SqlServerCe;
 using System.Net.NetworkInformation;
+using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace TasksAndProjectsOutlookAddin
 {
@@ -39,8 +40,7 @@ namespace TasksAndProjectsOutlookAddin
                     body.Append("  ").AppendLine(task.Note);
                 }
             }
-            Microsoft.Office.Interop.Outlook.MailItem mail = (Microsoft.Office.Interop.Outlook.MailItem)DataModelStore.OutlookApplication.CreateItem(
-                Microsoft.Office.Interop.Outlook.OlItemType.olMailItem);
+            Outlook.MailItem mail = (Outlook.MailItem)DataModelStore.OutlookApplication.CreateItem(Outlook.OlItemType.olMailItem);
             mail.Subject = "Delegated tasks: " + headingName;
             mail.Body = body.ToString();
             mail.Display();

@@ -300,6 +300,8 @@ namespace TasksAndProjectsOutlookAddin
 			this.flowLayoutPanel1.Controls.Add(this.newButton);
 			this.flowLayoutPanel1.Controls.Add(this.refreshButton);
 			this.flowLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.flowLayoutPanel1.FlowDirection = System.Windows.Forms.FlowDirection.RightToLeft;
+			this.flowLayoutPanel1.RightToLeft = System.Windows.Forms.RightToLeft.No;
 			this.flowLayoutPanel1.Location = new System.Drawing.Point(790, 3);
 			this.flowLayoutPanel1.Name = "flowLayoutPanel1";
 			this.flowLayoutPanel1.Size = new System.Drawing.Size(264, 46);

@@ -117,8 +117,8 @@ namespace TasksAndProjectsOutlookAddin
             // 
             // dayTab
             // 
-            this.dayTab.Controls.Add(this.calendarPanel);
             this.dayTab.Controls.Add(this.daySplit);
+            this.dayTab.Controls.Add(this.calendarPanel);
             this.dayTab.Text = "Day";
             this.dayTab.UseVisualStyleBackColor = true;
             this.dayTab.Name = "dayTab";
@@ -126,8 +126,8 @@ namespace TasksAndProjectsOutlookAddin
             // 
             // emailTab
             // 
-            this.emailTab.Controls.Add(this.emailPreviewControl);
             this.emailTab.Controls.Add(this.emailTaskList);
+            this.emailTab.Controls.Add(this.emailPreviewControl);
             this.emailTab.Text = "Email Tasks";
             this.emailTab.UseVisualStyleBackColor = true;
             this.emailTab.Name = "emailTab";
@@ -135,8 +135,8 @@ namespace TasksAndProjectsOutlookAddin
             // 
             // contactTab
             // 
-            this.contactTab.Controls.Add(this.contactPreviewControl);
             this.contactTab.Controls.Add(this.contactTaskList);
+            this.contactTab.Controls.Add(this.contactPreviewControl);
             this.contactTab.Text = "Contact Tasks";
             this.contactTab.UseVisualStyleBackColor = true;
             this.contactTab.Name = "contactTab";
@@ -144,9 +144,9 @@ namespace TasksAndProjectsOutlookAddin
             // 
             // searchTab
             // 
+            this.searchTab.Controls.Add(this.searchTaskList);
             this.searchTab.Controls.Add(this.searchTextBox);
             this.searchTab.Controls.Add(this.notePreviewControl);
-            this.searchTab.Controls.Add(this.searchTaskList);
             this.searchTab.Text = "All Tasks";
             this.searchTab.UseVisualStyleBackColor = true;
             this.searchTab.Name = "searchTab";
@@ -234,7 +234,6 @@ namespace TasksAndProjectsOutlookAddin
             // dayCalendar
             // 
             this.dayCalendar.Location = new System.Drawing.Point(4, 4);
-            this.dayCalendar.MaxSelectionCount = 1;
             this.dayCalendar.Name = "dayCalendar";
             this.dayCalendar.TabIndex = 20;
             this.dayCalendar.DateSelected += new System.Windows.Forms.DateRangeEventHandler(this.dayCalendar_DateSelected);
