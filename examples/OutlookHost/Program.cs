@@ -17,6 +17,12 @@ namespace OutlookHost
         static void Main()
         {
             Application.EnableVisualStyles();
+            // As on Windows, an error in a window's event does not end the program: it is reported
+            // and the message loop goes on.
+            Application.ThreadException += delegate(object sender, System.Threading.ThreadExceptionEventArgs e)
+            {
+                Console.Error.WriteLine(e.Exception);
+            };
             RegisterBrowserStandIn();
             DramezoApp.Instance.Start(new Microsoft.Office.Interop.Outlook.Application());
             Application.Run(DramezoApp.Instance.MainForm);
