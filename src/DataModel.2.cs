@@ -1215,6 +1215,8 @@ namespace TasksAndProjectsOutlookAddin
             Task task = new Task();
 
             task.Name = (string)taskProps[PROPNAME_NAME];
+            // The in-basket order, so a new task takes the next place in the In-Basket.
+            task.TaskOrder = GetNextAvailableTaskOrder();
             if (taskProps.ContainsKey(PROPNAME_NOTES)) task.Note = (string)taskProps[PROPNAME_NOTES];
             if (taskProps.ContainsKey(PROPNAME_STATUS)) task.Status = (TaskStatus)taskProps[PROPNAME_STATUS];                
 

@@ -195,6 +195,13 @@ namespace TasksAndProjectsOutlookAddin.Tests
             tasks.Sort(new TaskProjectOrderComparer());
             Assert.Equal(new[] { "Sync", "Login/Register for Sync", "Download Dramezo on your BlackBerry 10", "Find more info online" },
                 tasks.Select(t => t.Name));
+
+            TestApp.Find<TabControl>(DramezoApp.Instance.MainForm, "tabControl").SelectedIndex = 0;
+            QuickAdd(m_inBasket, "Buy milk");
+            QuickAdd(m_inBasket, "Call bank");
+            TestApp.Select(m_inBasket, TestApp.Rows(m_inBasket)[0]);
+            TestApp.Click(m_inBasket, "DownButton");
+            Assert.True(Saved("Call bank").TaskOrder < Saved("Buy milk").TaskOrder);
         }
 
         [Fact]
