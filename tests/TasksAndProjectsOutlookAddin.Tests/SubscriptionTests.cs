@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -56,12 +55,7 @@ namespace TasksAndProjectsOutlookAddin.Tests
             bool done = false;
             checker.SubscriptionRetrievalCompleted += delegate { done = true; };
             checker.RunWorkerAsync();
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!done && watch.Elapsed.TotalSeconds < 20)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
+            TestApp.PumpUntil(delegate { return done; });
             return results;
         }
 

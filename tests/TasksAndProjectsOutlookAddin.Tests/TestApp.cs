@@ -47,14 +47,22 @@ namespace TasksAndProjectsOutlookAddin.Tests
                 if (update.SyncStage != SyncStatusUpdate.STATUS_STARTED) stage = update.SyncStage;
             };
             SyncController.GetInstance().SyncStatusChanged += handler;
+            PumpUntil(delegate { return stage != 0; });
+            SyncController.GetInstance().SyncStatusChanged -= handler;
+            return stage;
+        }
+
+        /// <summary>
+        /// Runs the message loop until done says so, for 20 seconds at most.
+        /// </summary>
+        public static void PumpUntil(Func<bool> done)
+        {
             Stopwatch watch = Stopwatch.StartNew();
-            while (stage == 0 && watch.Elapsed.TotalSeconds < 20)
+            while (!done() && watch.Elapsed.TotalSeconds < 20)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(20);
             }
-            SyncController.GetInstance().SyncStatusChanged -= handler;
-            return stage;
         }
 
         public static int Sync()
