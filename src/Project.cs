@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 
 namespace TasksAndProjectsOutlookAddin {
+    [TypeConverter(typeof(ProjectConverter))]
     public class Project : DramezoNameableObject, System.IComparable<Project>, INotifyPropertyChanged {
         public Project() { }
 

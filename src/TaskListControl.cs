@@ -87,6 +87,8 @@ namespace TasksAndProjectsOutlookAddin
 			tasksGridView.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(tasksGridView_DataBindingComplete);
 			tasksGridView.DoubleClick += new EventHandler(tasksGridView_DoubleClick);
 			tasksGridView.CellMouseClick += new DataGridViewCellMouseEventHandler(tasksGridView_CellMouseClick);
+			tasksGridView.CellValidating += new DataGridViewCellValidatingEventHandler(tasksGridView_CellValidating);
+			tasksGridView.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(tasksGridView_EditingControlShowing);
 			cms.Opening += new CancelEventHandler(ContextMenuStrip_Opening);
 			deleteAllCompletedToolStripMenuItem.Click += new EventHandler(deleteAllCompleted_Click);
             viewLogMenuItem.Click += new EventHandler(viewLog_Click);
@@ -233,19 +235,50 @@ namespace TasksAndProjectsOutlookAddin
 			}
 		}
 
+		/// <summary>
+		/// A project chosen in the grid can take the task out of this view. The view follows that
+		/// change only once the grid has left edit mode: a row removed inside the grid's own
+		/// commit makes Mono commit the edit a second time, into the next row.
+		/// </summary>
+		private void tasksGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+		{
+			if (e.ColumnIndex == ProjectColumn.Index && tasksGridView.IsCurrentCellInEditMode)
+			{
+				Task task = (Task)tasksGridView.Rows[e.RowIndex].DataBoundItem;
+				_viewBindingList.DisconnectListeners();
+				BeginInvoke(new MethodInvoker(delegate
+				{
+					_viewBindingList.ReconnectListeners();
+					task.NotifyPropertyChanged("DisplayProject");
+				}));
+			}
+		}
+
+		/// <summary>
+		/// The project editor starts on the task's project. Mono looks the cell's text up among
+		/// the projects and finds none, so left alone the editor would save no project.
+		/// </summary>
+		private void tasksGridView_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+		{
+			if (tasksGridView.CurrentCell.ColumnIndex == ProjectColumn.Index)
+			{
+				((ComboBox)e.Control).SelectedItem = tasksGridView.CurrentCell.Value;
+			}
+		}
+
 		private void tasksGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
 		{
 			Logger.GetInstance().Error(GetType().Name, "DataError in DGV: row=" + e.RowIndex + " col=" + e.ColumnIndex, e.Exception);
 		}
 
 		/// <summary>
-		/// ValueMember "Self" makes the combo cell hold a Project, matching ValueType, while
-		/// DisplayMember shows its Name.
+		/// ValueMember "Self" makes the combo cell hold a Project, matching ValueType; the combo
+		/// shows each project's ToString, its name. A DisplayMember would make Mono read "Name"
+		/// of every project through NullProject's override, which fails.
 		/// </summary>
 		private void InitializeComponentPart2()
 		{
 			ProjectColumn.ValueType = typeof(Project);
-			ProjectColumn.DisplayMember = "Name";
 			ProjectColumn.ValueMember = "Self";
 		}
 

@@ -24,7 +24,6 @@ namespace TasksAndProjectsOutlookAddin
             InitializeComponent();
             m_dataModel = dataModel;
             m_task = task;
-            projectComboBox.DisplayMember = "Name";
             projectComboBox.DataSource = new List<Project>(dataModel.getProjectsToDisplayBindingList());
             DueDate = Task.DATE_NONE;
 

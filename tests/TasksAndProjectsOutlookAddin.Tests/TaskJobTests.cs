@@ -111,6 +111,59 @@ namespace TasksAndProjectsOutlookAddin.Tests
         }
 
         [Fact]
+        public void TaskDialogShowsAndChangesTheProject()
+        {
+            Project explore = TestApp.Model.findProjectByName("Dramezo: Explore Features (Outlook)");
+            Project sync = TestApp.Model.findProjectByName("Dramezo: Set Up Sync (Outlook)");
+            TestApp.Find<TabControl>(DramezoApp.Instance.MainForm, "tabControl").SelectedIndex = 2;
+            TestApp.Find<ProjectListControl>(DramezoApp.Instance.MainForm, "projectListControl").selectProject(explore);
+            TestApp.OnDialog(delegate(Form dialog)
+            {
+                ComboBox combo = TestApp.Find<ComboBox>(dialog, "projectComboBox");
+                Assert.Same(explore, combo.SelectedItem);
+                Assert.Equal(sync.Name, combo.GetItemText(sync));
+                TestApp.Find<TextBox>(dialog, "nameTextBox").Text = "Read the guide";
+                combo.SelectedItem = sync;
+                TestApp.Press(dialog, "OK");
+            });
+            TestApp.Click(TestApp.TaskList("projectTaskList"), "newToolStripMenuItem");
+            Assert.Equal(sync.Id, Saved("Read the guide").RawProjectId);
+        }
+
+        [Fact]
+        public void ProjectCellShowsAndChangesTheProject()
+        {
+            Project sync = TestApp.Model.findProjectByName("Dramezo: Set Up Sync (Outlook)");
+            QuickAdd(m_inBasket, "Buy milk");
+            QuickAdd(m_inBasket, "Call bank");
+            DataGridView grid = m_inBasket.DataGridView;
+            grid.CurrentCell = grid.Rows[0].Cells["ProjectColumn"];
+            grid.BeginEdit(true);
+            ComboBox editor = (ComboBox)grid.EditingControl;
+            Assert.Equal(sync.Name, editor.GetItemText(sync));
+            editor.SelectedItem = sync;
+            grid.EndEdit();
+            Application.DoEvents();
+            Assert.Equal(sync.Id, Saved("Buy milk").RawProjectId);
+            Assert.Null(Saved("Call bank").RawProjectId);
+            Assert.Equal(new[] { "Call bank" }, TestApp.Rows(m_inBasket).Select(t => t.Name));
+        }
+
+        [Fact]
+        public void ProjectCellLeftUnchangedKeepsTheProject()
+        {
+            Task task = TestApp.Model.GetTasks().First(t => t.Name == "Sync");
+            Project project = task.Project;
+            DataGridView grid = TestApp.TaskList("searchTaskList").DataGridView;
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => r.DataBoundItem == task).Cells["ProjectColumn"];
+            grid.BeginEdit(true);
+            Assert.Same(project, ((ComboBox)grid.EditingControl).SelectedItem);
+            grid.EndEdit();
+            Application.DoEvents();
+            Assert.Equal(project.Id, Saved("Sync").RawProjectId);
+        }
+
+        [Fact]
         public void ContextEditorSetsTheTaskContexts()
         {
             Context errands = TestApp.Model.createNewContext("Errands", "");
