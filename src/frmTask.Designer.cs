@@ -184,6 +184,7 @@ namespace TasksAndProjectsOutlookAddin
             this.cancelButton.UseVisualStyleBackColor = true;
             this.cancelButton.Name = "cancelButton";
             this.cancelButton.TabIndex = 16;
+            this.cancelButton.Click += new System.EventHandler(this.cancelButton_Click);
             // 
             // frmTask
             // 

@@ -102,6 +102,11 @@ namespace TasksAndProjectsOutlookAddin
             }
         }
 
+        private void cancelButton_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
         private void okButton_Click(object sender, EventArgs e)
         {
             string name = nameTextBox.Text.Trim();

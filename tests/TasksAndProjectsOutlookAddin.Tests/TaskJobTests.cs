@@ -96,6 +96,19 @@ namespace TasksAndProjectsOutlookAddin.Tests
         }
 
         [Fact]
+        public void EditDialogClosesOnCancelWithoutSaving()
+        {
+            TaskListControl all = TestApp.TaskList("searchTaskList");
+            TestApp.Select(all, TestApp.Model.GetTasks().First(t => t.Name == "Sync"));
+            TestApp.Click(all, "editToolStripMenuItem");
+            frmTask dialog = Application.OpenForms.OfType<frmTask>().Single();
+            TestApp.Find<TextBox>(dialog, "nameTextBox").Text = "Sync now";
+            TestApp.Press(dialog, "Cancel");
+            Assert.Empty(Application.OpenForms.OfType<frmTask>());
+            Assert.NotNull(Saved("Sync"));
+        }
+
+        [Fact]
         public void GridEditsAreSaved()
         {
             Task task = TestApp.Model.GetTasks().First(t => t.Name == "Sync");
