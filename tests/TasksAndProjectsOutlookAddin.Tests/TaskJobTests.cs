@@ -79,14 +79,21 @@ namespace TasksAndProjectsOutlookAddin.Tests
             Assert.Contains("Call Ann", TestApp.Rows(TestApp.TaskList("nextActionsTaskList")).Select(t => t.Name));
         }
 
+        /// <summary>
+        /// Opens the Edit dialog on the sample task "Sync" from the All Tasks menu, as the user would.
+        /// </summary>
+        private static frmTask EditSync()
+        {
+            TaskListControl all = TestApp.TaskList("searchTaskList");
+            TestApp.Select(all, TestApp.Model.GetTasks().First(t => t.Name == "Sync"));
+            TestApp.Click(all, "editToolStripMenuItem");
+            return Application.OpenForms.OfType<frmTask>().Single();
+        }
+
         [Fact]
         public void EditDialogSavesTheChanges()
         {
-            Task task = TestApp.Model.GetTasks().First(t => t.Name == "Sync");
-            TaskListControl all = TestApp.TaskList("searchTaskList");
-            TestApp.Select(all, task);
-            TestApp.Click(all, "editToolStripMenuItem");
-            frmTask dialog = Application.OpenForms.OfType<frmTask>().Single();
+            frmTask dialog = EditSync();
             Assert.Equal("Sync", TestApp.Find<TextBox>(dialog, "nameTextBox").Text);
             TestApp.Find<TextBox>(dialog, "nameTextBox").Text = "Sync now";
             TestApp.Find<CheckBox>(dialog, "dateCheckBox").Checked = true;
@@ -98,10 +105,7 @@ namespace TasksAndProjectsOutlookAddin.Tests
         [Fact]
         public void EditDialogClosesOnCancelWithoutSaving()
         {
-            TaskListControl all = TestApp.TaskList("searchTaskList");
-            TestApp.Select(all, TestApp.Model.GetTasks().First(t => t.Name == "Sync"));
-            TestApp.Click(all, "editToolStripMenuItem");
-            frmTask dialog = Application.OpenForms.OfType<frmTask>().Single();
+            frmTask dialog = EditSync();
             TestApp.Find<TextBox>(dialog, "nameTextBox").Text = "Sync now";
             TestApp.Press(dialog, "Cancel");
             Assert.Empty(Application.OpenForms.OfType<frmTask>());
