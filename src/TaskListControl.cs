@@ -973,6 +973,7 @@ namespace TasksAndProjectsOutlookAddin
 		private void tasksGridView_DoubleClick(object sender, EventArgs e)
 		{
 			Task currentTask = tasksBindingSource.Current as Task;
+			tasksGridView.CancelEdit();
 			frmTask editForm = new frmTask(_dataModel, currentTask);
 			editForm.Show();
 		}
@@ -1075,6 +1076,7 @@ namespace TasksAndProjectsOutlookAddin
 
 		private void OnEditTask(Task task)
 		{
+			tasksGridView.CancelEdit();
 			frmTask editForm = new frmTask(_dataModel, task);
 			editForm.Show();
 			// The editor is modeless, so this check sees the task as it was before editing, not

@@ -113,6 +113,21 @@ namespace TasksAndProjectsOutlookAddin.Tests
         }
 
         [Fact]
+        public void EditDialogNameStaysWhenTheClickLeftTheCellInEditMode()
+        {
+            TaskListControl all = TestApp.TaskList("searchTaskList");
+            TestApp.Select(all, TestApp.Model.GetTasks().First(t => t.Name == "Sync"));
+            DataGridView grid = all.DataGridView;
+            grid.CurrentCell = grid.CurrentRow.Cells["NameColumn"];
+            grid.BeginEdit(false);
+            frmTask dialog = EditSync();
+            TestApp.Find<TextBox>(dialog, "nameTextBox").Text = "Sync renamed";
+            TestApp.Press(dialog, "OK");
+            grid.CurrentCell = grid.Rows[grid.CurrentRow.Index == 0 ? 1 : 0].Cells["NameColumn"];
+            Assert.NotNull(Saved("Sync renamed"));
+        }
+
+        [Fact]
         public void GridEditsAreSaved()
         {
             Task task = TestApp.Model.GetTasks().First(t => t.Name == "Sync");
