@@ -202,6 +202,9 @@ namespace TasksAndProjectsOutlookAddin
                 if (!DataModelStore.GetDataModel().SyncActivator.IsSyncActivated)
                 {
                     Logger.GetInstance().Error("Cannot UploadTrickles when sync is not activated!");
+                    // Ends the sync that StartSync announced, so a later request can start one.
+                    m_isSyncing = false;
+                    if (!m_quietMode) NotifySyncStatus(new SyncStatusUpdate(SyncStatusUpdate.STATUS_ERROR));
                     return;
                 }
                 m_trickleEntries = trickleLog.GetOustandingTrickles();
@@ -665,16 +668,11 @@ namespace TasksAndProjectsOutlookAddin
                 }
 
                 // ServerDelta is read from UploadResponse, not from DeltaResponse; when it is
-                // absent the method returns here, so trickle acknowledgements, LastUpdated and the
-                // sync timestamp are not processed for this response.
+                // absent there are no server changes to apply, and the trickle acknowledgements,
+                // LastUpdated and the sync timestamp are still processed below.
                 XmlNode serverDeltaNode = responseNode.SelectSingleNode("ServerDelta");
-                if (serverDeltaNode == null)
-                {
-                    // no server delta. Nothing to do further
-                    return;
-                }
 
-                XmlNode addOrUpdateListNode = serverDeltaNode.SelectSingleNode("AddsUpdates");
+                XmlNode addOrUpdateListNode = serverDeltaNode == null ? null : serverDeltaNode.SelectSingleNode("AddsUpdates");
                 if (addOrUpdateListNode != null)
                 {
                     XmlNodeList updateNodes = addOrUpdateListNode.ChildNodes;
@@ -866,7 +864,7 @@ namespace TasksAndProjectsOutlookAddin
                 }
 
                 // Handle server deletions
-                XmlNode deleteListNode = serverDeltaNode.SelectSingleNode("Deletes");
+                XmlNode deleteListNode = serverDeltaNode == null ? null : serverDeltaNode.SelectSingleNode("Deletes");
                 if (deleteListNode != null)
                 {
                     XmlNodeList deleteNodes = deleteListNode.ChildNodes;
@@ -1290,7 +1288,8 @@ namespace TasksAndProjectsOutlookAddin
                 Logger.GetInstance().Error("Returned object XML did not conain name element. XML=" + node.ToString());
                 return false;
             }
-            nameableObject.Name = nameNode.FirstChild.Value;
+            // An empty name element, as the encoder writes for an empty name, gives "".
+            nameableObject.Name = nameNode.InnerText;
             XmlNode notesNode = node.SelectSingleNode(ELEMENT_NOTES);
             if (notesNode != null)
             {

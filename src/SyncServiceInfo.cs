@@ -42,7 +42,9 @@ namespace TasksAndProjectsOutlookAddin
 
         void m_stateController_StateChanged()
         {
-            if (m_formClosed)
+            // Before the window exists, or once it is gone, there is nothing to Invoke on; Load
+            // fills the fields when the form is shown.
+            if (m_formClosed || !this.IsHandleCreated)
             {
                 return;
             }

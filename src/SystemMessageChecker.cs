@@ -38,7 +38,7 @@ namespace TasksAndProjectsOutlookAddin
                 else if (type == SYSMSG_INVALID_TOKEN)
                 {
                     Logger.GetInstance().Error("Authentication failure: invalid client token");
-                    return new SystemMessage(SYSMSG_LOGIN_FAIL, "Authentication failure: invalid client token");
+                    return new SystemMessage(SYSMSG_INVALID_TOKEN, "Authentication failure: invalid client token");
                 }
                 else if (type == SYSMSG_SERV_UNAVAILABLE)
                 {
@@ -52,7 +52,7 @@ namespace TasksAndProjectsOutlookAddin
                     // Unknown type codes are logged together with the whole reply and then thrown,
                     // so a new server code cannot pass as a normal reply.
                     String errorMessage = "Unrecognized system message type = " + type;
-                    Logger.GetInstance().Error(errorMessage + "\nXML=" + node.ToString());
+                    Logger.GetInstance().Error(errorMessage + "\nXML=" + node.OuterXml);
                     throw new ArgumentException(errorMessage);
                 }
             }
@@ -71,8 +71,10 @@ namespace TasksAndProjectsOutlookAddin
         {
             if (sysMsg.type == SYSMSG_LOGIN_FAIL)
             {
-                ReloginForm reloginForm = new ReloginForm();
-                reloginForm.ShowDialog();
+                using (ReloginForm reloginForm = new ReloginForm())
+                {
+                    reloginForm.ShowDialog();
+                }
             }
             else if (sysMsg.type == SYSMSG_INVALID_TOKEN)
             {

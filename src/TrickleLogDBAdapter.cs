@@ -52,24 +52,25 @@ internal class TrickleLogDBAdapter {
 		try {
 			SqlCeConnection conn = GetConnection();
 			// Ordered by id so updates come back in the order they were logged.
-			SqlCeCommand command = new SqlCeCommand("select id, object_id, object_global_id, object_type, operation_type, committed from Trickle_Log where committed = 0 order by id;", conn);
-			SqlCeDataReader reader = command.ExecuteReader();
-			int objectGlobalField = reader.GetOrdinal("object_global_id");
-			while (reader.Read()) {
-				TrickleUpdate update = new TrickleUpdate();
-				update.Id = (int)reader["id"];
-				update.ObjectId = (int)reader["object_id"];
-				// object_global_id is NULL for objects that had no global id when the change was
-				// logged.
-				if (!reader.IsDBNull(objectGlobalField)) {
-					update.ObjectGlobalId = (int)reader[objectGlobalField];
-				}
-				update.ObjectType = (TrickleUpdate.TrickleObjectType)(int)reader["object_type"];
-				update.OperationType = (TrickleUpdate.TrickleOperationType)(int)reader["operation_type"];
-				int committed = (int)reader["committed"];
-				update.Committed = (committed == 1 ? true : false);
+			using (SqlCeCommand command = new SqlCeCommand("select id, object_id, object_global_id, object_type, operation_type, committed from Trickle_Log where committed = 0 order by id;", conn))
+			using (SqlCeDataReader reader = command.ExecuteReader()) {
+				int objectGlobalField = reader.GetOrdinal("object_global_id");
+				while (reader.Read()) {
+					TrickleUpdate update = new TrickleUpdate();
+					update.Id = (int)reader["id"];
+					update.ObjectId = (int)reader["object_id"];
+					// object_global_id is NULL for objects that had no global id when the change was
+					// logged.
+					if (!reader.IsDBNull(objectGlobalField)) {
+						update.ObjectGlobalId = (int)reader[objectGlobalField];
+					}
+					update.ObjectType = (TrickleUpdate.TrickleObjectType)(int)reader["object_type"];
+					update.OperationType = (TrickleUpdate.TrickleOperationType)(int)reader["operation_type"];
+					int committed = (int)reader["committed"];
+					update.Committed = (committed == 1 ? true : false);
 
-				trickles.Add(update);
+					trickles.Add(update);
+				}
 			}
 		}
 		catch (Exception ee) {
@@ -129,10 +130,11 @@ internal class TrickleLogDBAdapter {
 			command.Parameters.Add(new SqlCeParameter("@OPERATION_TYPE", Convert.ToInt32(opType)));
 			command.Parameters.Add(new SqlCeParameter("@COMMITTED", 0));
 			command.ExecuteNonQuery();
-			// Set only after the insert succeeds; insert failures are swallowed and leave the flag
+			// Set only after the insert succeeds; an insert failure is logged and leaves the flag
 			// as it was.
 			HasOustandingTrickles = true;
-		} catch (Exception) {
+		} catch (Exception ee) {
+			Logger.GetInstance().Error(GetType().Name, "Error inserting TrickleUpdate", ee);
 		}
 
 	}
@@ -158,15 +160,16 @@ internal class TrickleLogDBAdapter {
 	internal int CountOutstandingTrickles() {
 		try {
 			SqlCeConnection conn = GetConnection();
-			SqlCeCommand command = new SqlCeCommand("select count(*) AS pending FROM trickle_log WHERE committed = 0;", conn);
-			SqlCeDataReader reader = command.ExecuteReader();
-			if (reader.Read()) {
-				int val = reader.GetInt32(0);
-				int actual = (int)reader["pending"];
+			using (SqlCeCommand command = new SqlCeCommand("select count(*) AS pending FROM trickle_log WHERE committed = 0;", conn))
+			using (SqlCeDataReader reader = command.ExecuteReader()) {
+				if (reader.Read()) {
+					int val = reader.GetInt32(0);
+					int actual = (int)reader["pending"];
 
-				return val;
-			} else {
-				return -1;
+					return val;
+				} else {
+					return -1;
+				}
 			}
 		} catch (Exception ee) {
 			Logger.GetInstance().Error(GetType().Name, "Error counting outstanding trickles", ee);

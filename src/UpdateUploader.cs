@@ -74,23 +74,23 @@ internal class UpdateUploader : BackgroundWorker {
 			// Close the Stream object.
 			dataStream.Close();
 
-			// Get the response.
-			System.Net.WebResponse response = request.GetResponse();
-			// Display the status.
-			Console.WriteLine(((System.Net.HttpWebResponse)response).StatusDescription);
+			// Get the response. Closing it, also when reading fails, frees its connection; the
+			// connections to one host are few.
+			using (System.Net.WebResponse response = request.GetResponse()) {
+				// Display the status.
+				Console.WriteLine(((System.Net.HttpWebResponse)response).StatusDescription);
 
-			// Get the stream containing content returned by the server.
-			dataStream = response.GetResponseStream();
-			// Open the stream using a StreamReader for easy access.
-			System.IO.StreamReader reader = new System.IO.StreamReader(dataStream);
-			// Read the content.
-			string serverResponse = reader.ReadToEnd();
-			// Closing the response frees its connection; the connections to one host are few.
-			reader.Close();
-			response.Close();
+				// Get the stream containing content returned by the server.
+				dataStream = response.GetResponseStream();
+				// Open the stream using a StreamReader for easy access.
+				System.IO.StreamReader reader = new System.IO.StreamReader(dataStream);
+				// Read the content.
+				string serverResponse = reader.ReadToEnd();
+				reader.Close();
 
-			// Attach response to the PendingSync object
-			m_pendingSync.ServerResponse = serverResponse;
+				// Attach response to the PendingSync object
+				m_pendingSync.ServerResponse = serverResponse;
+			}
 			// Wire up the resulting delegate
 			myDelegate = new UpdateUploader.ProcessSyncResultDelegate(ProcessSyncResponse);
 			// Call back to main thread passing in the result
@@ -102,6 +102,8 @@ internal class UpdateUploader : BackgroundWorker {
             // from other errors.
             m_pendingSync.SyncException = webEx;
             m_pendingSync.IsConnectionError = true;
+            // An error answer, such as a status 500, comes with a response that holds a connection.
+            if (webEx.Response != null) webEx.Response.Close();
             // call back to the main thread with the error
             myDelegate = new UpdateUploader.ProcessSyncResultDelegate(ProcessSyncError);
             VOSMainForm.GetInstance().Invoke(myDelegate);

@@ -85,6 +85,7 @@ namespace TasksAndProjectsOutlookAddin.Tests
         {
             TestApp.StartFresh();
             DramezoApp.Instance.SyncProps.SyncUsername = USER;
+            DramezoApp.Instance.SyncProps.IsRegisteredForSync = true;
             SubscriptionStatusChecker checker = new SubscriptionStatusChecker(TestApp.Model);
             List<string> results = new List<string>();
             checker.SubscriptionRetrievalError += delegate(string error) { results.Add(error); };
@@ -97,6 +98,8 @@ namespace TasksAndProjectsOutlookAddin.Tests
             Assert.StartsWith("Invalid or expired activation code", results.Last());
             Assert.Null(DramezoApp.Instance.SyncProps.GetSyncSubscriptionCode());
 
+            // The service dialog, made but not yet shown, follows the change once it is shown.
+            SyncServiceInfo info = new SyncServiceInfo();
             SubscriptionStatusResponse recurring = new SubscriptionStatusResponse();
             recurring.HasRecurringSubscription = true;
             recurring.RecurringSubscriptionStatus = SyncPropsDBAdapter.SubscriptionStatus.SubscriptionFull;
@@ -104,6 +107,9 @@ namespace TasksAndProjectsOutlookAddin.Tests
             Assert.Equal("SubscriptionFull", results.Last());
             Assert.True(DramezoApp.Instance.StateController.FullVersionActivated);
             Assert.Equal(SyncPropsDBAdapter.SubscriptionStatus.SubscriptionFull, new SyncPropsDBAdapter().RecurringSubscriptionStatus);
+            info.Show();
+            Assert.Equal("Full Version", TestApp.Find<Label>(info, "fullVersionStatus").Text);
+            info.Close();
         }
 
         [Fact]

@@ -1,8 +1,12 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Drawing;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
+using System.Web;
 using System.Windows.Forms;
 using Xunit;
 
@@ -83,6 +87,8 @@ namespace TasksAndProjectsOutlookAddin.Tests
         public void LoginDialogRegistersOrLogsInAndShowsFailures()
         {
             TestApp.StartFresh();
+            SyncController.GetInstance().StartSync();
+            Assert.Equal("Sync Error", StatusText());
             string shown = null;
             CloudSyncLogin login = new CloudSyncLogin();
             login.SyncLoginComplete += delegate { shown = "complete"; };
@@ -117,9 +123,7 @@ namespace TasksAndProjectsOutlookAddin.Tests
         [Fact]
         public void RefusedLoginAsksThePasswordAgainThenSyncs()
         {
-            TestApp.StartFresh();
-            Assert.True(Model.SyncActivator.RegisterForSync("pat@example.org", "secret", false).IsStatusOK());
-            TestApp.WaitForSyncEnd();
+            Registered();
             Model.createNewProject("Garden", "");
             Model.SyncPropsDBAdapter.SyncPasswordHash = "stale";
 
@@ -140,9 +144,7 @@ namespace TasksAndProjectsOutlookAddin.Tests
         [Fact]
         public void ServerDownShowsTheConnectionFailure()
         {
-            TestApp.StartFresh();
-            Assert.True(Model.SyncActivator.RegisterForSync("pat@example.org", "secret", false).IsStatusOK());
-            TestApp.WaitForSyncEnd();
+            Registered();
             m_server.Stop();
 
             Assert.Equal(SyncStatusUpdate.STATUS_CONNECTION_ERROR, TestApp.Sync());
@@ -151,24 +153,49 @@ namespace TasksAndProjectsOutlookAddin.Tests
             Assert.True(TestApp.Field<ToolStripStatusLabel>(DramezoApp.Instance.MainForm, "viewLogLink").Visible);
         }
 
-        [Fact]
-        public void UnreadableReplyIsASyncError()
+        /// <summary>
+        /// Stops the stand-in and answers the next uploads on its port in its place: each reply
+        /// gives one answer from the upload's delta.
+        /// </summary>
+        private HttpListener ReplyInstead(params Func<string, string>[] replies)
+        {
+            m_server.Stop();
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:18766/");
+            listener.Start();
+            new Thread(delegate()
+            {
+                try
+                {
+                    foreach (Func<string, string> reply in replies)
+                    {
+                        HttpListenerContext context = listener.GetContext();
+                        string delta = HttpUtility.ParseQueryString(new StreamReader(context.Request.InputStream).ReadToEnd())["delta"];
+                        byte[] body = Encoding.UTF8.GetBytes(reply(delta));
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                }
+                catch (HttpListenerException)
+                {
+                    // the test closed the listener before all the answers were asked for
+                }
+            }).Start();
+            return listener;
+        }
+
+        private static void Registered()
         {
             TestApp.StartFresh();
             Assert.True(Model.SyncActivator.RegisterForSync("pat@example.org", "secret", false).IsStatusOK());
             TestApp.WaitForSyncEnd();
-            m_server.Stop();
+        }
 
-            HttpListener junk = new HttpListener();
-            junk.Prefixes.Add("http://127.0.0.1:18766/");
-            junk.Start();
-            new Thread(delegate()
-            {
-                HttpListenerContext context = junk.GetContext();
-                byte[] body = Encoding.UTF8.GetBytes("<html>Service moved");
-                context.Response.OutputStream.Write(body, 0, body.Length);
-                context.Response.Close();
-            }).Start();
+        [Fact]
+        public void UnreadableReplyIsASyncError()
+        {
+            Registered();
+            HttpListener junk = ReplyInstead(delegate { return "<html>Service moved"; });
             try
             {
                 Assert.Equal(SyncStatusUpdate.STATUS_ERROR, TestApp.Sync());
@@ -177,6 +204,54 @@ namespace TasksAndProjectsOutlookAddin.Tests
             finally
             {
                 junk.Close();
+            }
+        }
+
+        [Fact]
+        public void ReplyWithoutServerDeltaIsAppliedAndAnEmptyNameIsKept()
+        {
+            Registered();
+            Project garden = Model.createNewProject("Garden", "");
+            HttpListener server = ReplyInstead(
+                delegate(string delta)
+                {
+                    string trickleId = Regex.Match(delta, "TR_ID=\"(\\d+)\"").Groups[1].Value;
+                    return "<UploadResponse LastUpdated=\"7\"><DeltaResponse><Added TR_ID=\"" + trickleId +
+                        "\"><project id=\"41\" /></Added></DeltaResponse></UploadResponse>";
+                },
+                delegate
+                {
+                    return "<UploadResponse LastUpdated=\"8\"><DeltaResponse /><ServerDelta><AddsUpdates>" +
+                        "<project id=\"42\"><name></name><notes>unnamed</notes></project></AddsUpdates></ServerDelta></UploadResponse>";
+                });
+            try
+            {
+                Assert.Equal(SyncStatusUpdate.STATUS_COMPLETED, TestApp.Sync());
+                Assert.Equal(41, garden.GlobalId);
+                Assert.Empty(Model.GetTrickleLogDBAdapter().GetOustandingTrickles());
+                Assert.Equal(SyncStatusUpdate.STATUS_COMPLETED, TestApp.Sync());
+                Assert.Equal("unnamed", Model.FindProjectByGlobalId(42).Note);
+            }
+            finally
+            {
+                server.Close();
+            }
+        }
+
+        [Fact]
+        public void InvalidTokenShowsTheWarningNotTheLogin()
+        {
+            Registered();
+            HttpListener server = ReplyInstead(delegate { return "<SystemMessage Type=\"-2\" />"; });
+            List<Form> shown = TestApp.OnDialog(delegate(Form dialog) { dialog.Close(); });
+            try
+            {
+                TestApp.Sync();
+                Assert.Equal("System Message", Assert.Single(shown).Text);
+            }
+            finally
+            {
+                server.Close();
             }
         }
     }
