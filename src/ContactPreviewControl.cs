@@ -45,9 +45,9 @@ namespace TasksAndProjectsOutlookAddin
             }
             else
             {
-                // The company becomes the main line, and companyLabel is not written in this
-                // branch.
+                // The company becomes the main line, and the company line is left empty.
                 displayNameLabel.Text = ContactAttachment.CompanyName;
+                companyLabel.Text = "";
             }
 
             ContactLineItemControl[] lineItemControls = new ContactLineItemControl[]
@@ -96,6 +96,12 @@ namespace TasksAndProjectsOutlookAddin
                 index++;
             }
 
+            // The rows left over are emptied, so no earlier contact's entries stay on them.
+            for (; index < lineItemControls.Length; index++)
+            {
+                lineItemControls[index].ItemLabel = "";
+                lineItemControls[index].ItemContents = "";
+            }
         }
 
         private void viewContactBtn_Click(object sender, EventArgs e)

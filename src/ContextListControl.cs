@@ -125,17 +125,19 @@ namespace TasksAndProjectsOutlookAddin
                 return;
             }
             
-            formContext dialog = new formContext();
-            dialog.StartPosition = FormStartPosition.Manual;
-            dialog.Location = new Point(Cursor.Position.X, Cursor.Position.Y);
-            // ContextCreated is raised only when the dialog returns OK.
-            if (dialog.ShowDialog(this.FindForm()) == DialogResult.OK)
+            using (formContext dialog = new formContext())
             {
-                Context newContext = _dataModel.createNewContext(dialog.ContextName, dialog.ContextNote);
-
-                if (ContextCreated != null)
+                dialog.StartPosition = FormStartPosition.Manual;
+                dialog.Location = new Point(Cursor.Position.X, Cursor.Position.Y);
+                // ContextCreated is raised only when the dialog returns OK.
+                if (dialog.ShowDialog(this.FindForm()) == DialogResult.OK)
                 {
-                    ContextCreated(newContext);
+                    Context newContext = _dataModel.createNewContext(dialog.ContextName, dialog.ContextNote);
+
+                    if (ContextCreated != null)
+                    {
+                        ContextCreated(newContext);
+                    }
                 }
             }
         }
@@ -256,44 +258,46 @@ namespace TasksAndProjectsOutlookAddin
         }
 
         private void OnDeleteContext(Context context) {
-	        frmDeleteContext dialog = new frmDeleteContext();
-	        dialog.setMessageText("Do you want to delete context \"" + context.Name + "\"?");
-	        DialogResult result = dialog.ShowDialog();
-	        if(result == DialogResult.Yes)
+	        using (frmDeleteContext dialog = new frmDeleteContext())
 	        {
-		        // The position and whether this is the selected context are read before
-		        // deleteContext, because deletion changes the list.
-		        int position = this.BindingContext[contextsBS].Position;
-		        bool selectedContextToBeDeleted = context.Equals(this.SelectedContext);
-
-                _dataModel.deleteContext(context, dialog.isDeleteTasks());
-
-		        // Deleting a context that isn't selected leaves the current selection as it is.
-		        if (!selectedContextToBeDeleted)
-			        return;
-
-		        // Picks the row that takes the deleted one's place, or the one before it if the
-		        // deleted row was last. With 5 contexts, deleting position 4 leaves Count 4 <= 4,
-		        // so index 3 is selected. Deleting position 2 leaves Count 4 > 2, so the context
-		        // now at 2 is selected. An empty list selects the null object.
-		        if (contextsBS.Count == 0)
+		        dialog.setMessageText("Do you want to delete context \"" + context.Name + "\"?");
+		        DialogResult result = dialog.ShowDialog();
+		        if(result == DialogResult.Yes)
 		        {
-                    SelectedContext = Context.GetNullObject();
-                }
-		        else if (contextsBS.Count <= position)
-		        {
-			        Context contextToSelect = (Context) contextsBS[position - 1];
-			        this.contextsBS.Position = position - 1;
-			        SelectContext(contextToSelect);
+			        // The position and whether this is the selected context are read before
+			        // deleteContext, because deletion changes the list.
+			        int position = this.BindingContext[contextsBS].Position;
+			        bool selectedContextToBeDeleted = context.Equals(this.SelectedContext);
+
+                    _dataModel.deleteContext(context, dialog.isDeleteTasks());
+
+			        // Deleting a context that isn't selected leaves the current selection as it is.
+			        if (!selectedContextToBeDeleted)
+				        return;
+
+			        // Picks the row that takes the deleted one's place, or the one before it if the
+			        // deleted row was last. With 5 contexts, deleting position 4 leaves Count 4 <= 4,
+			        // so index 3 is selected. Deleting position 2 leaves Count 4 > 2, so the context
+			        // now at 2 is selected. An empty list selects the null object.
+			        if (contextsBS.Count == 0)
+			        {
+                        SelectedContext = Context.GetNullObject();
+                    }
+			        else if (contextsBS.Count <= position)
+			        {
+				        Context contextToSelect = (Context) contextsBS[position - 1];
+				        this.contextsBS.Position = position - 1;
+				        SelectContext(contextToSelect);
+			        }
+			        else
+			        {
+				        Context contextToSelect = (Context) contextsBS[position];
+				        this.contextsBS.Position = position;
+				        SelectContext(contextToSelect);
+			        }
 		        }
-		        else
-		        {
-			        Context contextToSelect = (Context) contextsBS[position];
-			        this.contextsBS.Position = position;
-			        SelectContext(contextToSelect);
-		        }
-	        }
             
+	        }
         }
 
         public Context SelectedContext {

@@ -160,26 +160,30 @@ namespace TasksAndProjectsOutlookAddin
 
 		private void newContextLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			formContext Fcontext = new formContext();
-			if (Fcontext.ShowDialog(FindForm()) == DialogResult.OK)
+			using (formContext Fcontext = new formContext())
 			{
-				Context createdContext = _dataModel.createNewContext(Fcontext.ContextName, Fcontext.ContextNote);
-				// The selection is captured before the panel is cleared, so it survives the
-				// rebuild along with the new context.
-				List<Context> userSelectedContexts = extractSelectedContexts();
-				userSelectedContexts.Add(createdContext);
-
-				// Removing from the end keeps the remaining indices valid.
-				for (int i = _checkBoxPanel.Controls.Count - 1; i >= 0; i--)
+				if (Fcontext.ShowDialog(FindForm()) == DialogResult.OK)
 				{
-					_checkBoxPanel.Controls.RemoveAt(i);
+					Context createdContext = _dataModel.createNewContext(Fcontext.ContextName, Fcontext.ContextNote);
+					// The selection is captured before the panel is cleared, so it survives the
+					// rebuild along with the new context.
+					List<Context> userSelectedContexts = extractSelectedContexts();
+					userSelectedContexts.Add(createdContext);
+
+					// Removing from the end keeps the remaining indices valid.
+					for (int i = _checkBoxPanel.Controls.Count - 1; i >= 0; i--)
+					{
+						Control removed = _checkBoxPanel.Controls[i];
+						_checkBoxPanel.Controls.RemoveAt(i);
+						removed.Dispose();
+					}
+					_checkboxLookup.Clear();
+
+					_allContexts = _dataModel.getContextsToDisplay();
+					LoadContextCheckboxes();
+
+					PopulateInitialValues(userSelectedContexts);
 				}
-				_checkboxLookup.Clear();
-
-				_allContexts = _dataModel.getContextsToDisplay();
-				LoadContextCheckboxes();
-
-				PopulateInitialValues(userSelectedContexts);
 			}
 		}
 

@@ -59,21 +59,23 @@ namespace TasksAndProjectsOutlookAddin
         {
             try
             {
-                Microsoft.Win32.RegistryKey regKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion", Microsoft.Win32.RegistryKeyPermissionCheck.ReadSubTree);
-                String keys= "";
-                if (regKey != null)
+                using (Microsoft.Win32.RegistryKey regKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion", Microsoft.Win32.RegistryKeyPermissionCheck.ReadSubTree))
                 {
-                    string[] subKeys = regKey.GetValueNames();
-                    foreach (string subKey in subKeys)
+                    String keys= "";
+                    if (regKey != null)
                     {
-                        keys += subKey + ";";
-                    }            
-                    // Each name is followed by a semicolon, so two names give "A;B;"; a missing
-                    // key gives an empty string.
-                    return keys;
+                        string[] subKeys = regKey.GetValueNames();
+                        foreach (string subKey in subKeys)
+                        {
+                            keys += subKey + ";";
+                        }            
+                        // Each name is followed by a semicolon, so two names give "A;B;"; a missing
+                        // key gives an empty string.
+                        return keys;
+                    }
+                    else
+                        return keys;
                 }
-                else
-                    return keys;
             }
             catch (Exception e)
             {
@@ -112,12 +114,12 @@ namespace TasksAndProjectsOutlookAddin
 
         public static void LaunchBrowser(string url)
         {
-            // Looked up outside the try, so a missing registry key or an unquoted command throws
-            // to the caller instead of showing the message box.
-            string browserPath = GetDefaultBrowserPath();
-
             try
             {
+                // Looked up inside the try, so a missing registry key or an unquoted command shows
+                // the message box like a failed start.
+                string browserPath = GetDefaultBrowserPath();
+
                 System.Diagnostics.Process.Start(browserPath, url);
             }
             catch (Exception ex)
@@ -129,12 +131,14 @@ namespace TasksAndProjectsOutlookAddin
         private static String GetDefaultBrowserPath()
         {
             string urlAssociation = @"htmlfile\shell\open\command";
-            Microsoft.Win32.RegistryKey browserKey =
-                Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(urlAssociation, false);
-            string s = (string)browserKey.GetValue(null, null);
-            // The command value starts with the quoted executable path, so the text between the
-            // first two quotes is the browser path.
-            return s.Split('"')[1];
+            using (Microsoft.Win32.RegistryKey browserKey =
+                Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(urlAssociation, false))
+            {
+                string s = (string)browserKey.GetValue(null, null);
+                // The command value starts with the quoted executable path, so the text between the
+                // first two quotes is the browser path.
+                return s.Split('"')[1];
+            }
         }
 
         public static void showBuyFullVersionNag(string message)

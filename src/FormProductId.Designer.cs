@@ -45,6 +45,7 @@ namespace TasksAndProjectsOutlookAddin
             this.closeButton.TabIndex = 2;
             this.closeButton.Text = "Close";
             this.closeButton.UseVisualStyleBackColor = true;
+            this.closeButton.Click += new System.EventHandler(this.closeButton_Click);
             // 
             // FormProductId
             // 

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace TasksAndProjectsOutlookAddin
@@ -9,6 +10,11 @@ namespace TasksAndProjectsOutlookAddin
             InitializeComponent();
             // Read once at construction; the text box is disabled.
             productIdText.Text = DramezoUtil.getWindowsProductId();
+        }
+
+        private void closeButton_Click(object sender, EventArgs e)
+        {
+            this.Close();
         }
     }
 }

@@ -130,17 +130,20 @@ namespace TasksAndProjectsOutlookAddin
                 return;
             }
 
-            ProjectForm newProjectForm = new ProjectForm();
-            // The dialog opens at the mouse pointer rather than centred.
-            newProjectForm.StartPosition = FormStartPosition.Manual;
-            newProjectForm.Location = new System.Drawing.Point(Cursor.Position.X, Cursor.Position.Y);
-            // On cancel nothing is created and no event is raised.
-            if (newProjectForm.ShowDialog(this.FindForm()) != DialogResult.OK)
+            Project newProject;
+            using (ProjectForm newProjectForm = new ProjectForm())
             {
-                return;
-            }
+                // The dialog opens at the mouse pointer rather than centred.
+                newProjectForm.StartPosition = FormStartPosition.Manual;
+                newProjectForm.Location = new System.Drawing.Point(Cursor.Position.X, Cursor.Position.Y);
+                // On cancel nothing is created and no event is raised.
+                if (newProjectForm.ShowDialog(this.FindForm()) != DialogResult.OK)
+                {
+                    return;
+                }
 
-            Project newProject = _dataModel.createNewProject(newProjectForm.ProjectName, newProjectForm.ProjectNotes);
+                newProject = _dataModel.createNewProject(newProjectForm.ProjectName, newProjectForm.ProjectNotes);
+            }
 
 
             if (ProjectCreated != null)
@@ -274,55 +277,60 @@ namespace TasksAndProjectsOutlookAddin
         }
 
         /// <summary>
-        /// Deletes the binding source's current item, while ProjectDeleted reports the project
-        /// argument. Callers keep the two the same.
+        /// Deletes the project argument, the one the confirmation names, and reports it through
+        /// ProjectDeleted.
         /// </summary>
         private void OnDeleteProject(Project project)
         {
-            frmDeleteProject frmconfirmDel = new frmDeleteProject();
-            frmconfirmDel.setMessageText("Do you want to delete project \"" + project.Name + "\"?");
-            DialogResult dr = frmconfirmDel.ShowDialog();
-            if (dr == DialogResult.Yes)
+            using (frmDeleteProject frmconfirmDel = new frmDeleteProject())
             {
-                // The position is read before deletion so a neighbouring row can be selected
-                // afterwards.
-                int selectedRowIndBefore = BindingContext[projectsBS].Position;
-                
-                Project projectToDelete = (Project) projectsBS.CurrencyManager.Current;
-                
-                bool deletedSelectedProject = projectToDelete.Equals(SelectedProject);
-                
-                _dataModel.deleteProject(projectToDelete, frmconfirmDel.isDeleteTasks());
-
-                if (deletedSelectedProject)
+                frmconfirmDel.setMessageText("Do you want to delete project \"" + project.Name + "\"?");
+                DialogResult dr = frmconfirmDel.ShowDialog();
+                if (dr == DialogResult.Yes)
                 {
-                    // This branch returns before ProjectDeleted is raised.
-                    if (projectsBS.Count == 0)
+                    // The row is read before deletion so a neighbouring row can be selected
+                    // afterwards.
+                    int selectedRowIndBefore = projectsBS.IndexOf(project);
+                
+                    Project projectToDelete = project;
+                
+                    bool deletedSelectedProject = projectToDelete.Equals(SelectedProject);
+                
+                    _dataModel.deleteProject(projectToDelete, frmconfirmDel.isDeleteTasks());
+
+                    if (deletedSelectedProject)
                     {
-                        SelectedProject = Project.GetNullObject();;
-                        ProjectSelected(Project.GetNullObject());
-                        return;
-                    }
-                    else
-                    {
-                        // After a delete the next row moves up into the same index. Only when the
-                        // last row was removed is the previous one taken. Example: with 3 rows,
-                        // deleting index 2 leaves Count 2, so index 1 is selected.
-                        int projectToSelectIndex = selectedRowIndBefore;
-                        if (projectsBS.Count <= selectedRowIndBefore)
+                        // This branch returns before ProjectDeleted is raised.
+                        if (projectsBS.Count == 0)
                         {
-                            projectToSelectIndex = selectedRowIndBefore - 1;
+                            SelectedProject = Project.GetNullObject();;
+                            if (ProjectSelected != null)
+                            {
+                                ProjectSelected(Project.GetNullObject());
+                            }
+                            return;
                         }
+                        else
+                        {
+                            // After a delete the next row moves up into the same index. Only when the
+                            // last row was removed is the previous one taken. Example: with 3 rows,
+                            // deleting index 2 leaves Count 2, so index 1 is selected.
+                            int projectToSelectIndex = selectedRowIndBefore;
+                            if (projectsBS.Count <= selectedRowIndBefore)
+                            {
+                                projectToSelectIndex = selectedRowIndBefore - 1;
+                            }
 
-                        Project newSelectedProject = 
-                            (Project) projectsBS[projectToSelectIndex];
-                        selectProject(newSelectedProject);
+                            Project newSelectedProject = 
+                                (Project) projectsBS[projectToSelectIndex];
+                            selectProject(newSelectedProject);
+                        }
                     }
-                }
 
-                if (ProjectDeleted != null)
-                {
-                    ProjectDeleted(project);
+                    if (ProjectDeleted != null)
+                    {
+                        ProjectDeleted(project);
+                    }
                 }
             }
         }
@@ -346,21 +354,23 @@ namespace TasksAndProjectsOutlookAddin
         private void OnEditProject(Project project)
         {
             string oldProjectName = project.Name;
-            ProjectForm editProjectForm =
-                new ProjectForm();
-            editProjectForm.Text = "Edit Project";
-            editProjectForm.ProjectName = project.Name;
-            editProjectForm.ProjectNotes = project.Note;
-            //Bring up the edit form
-           if (editProjectForm.ShowDialog() == DialogResult.OK)
+            using (ProjectForm editProjectForm =
+                new ProjectForm())
             {
-                project.Name = editProjectForm.ProjectName;
-                project.Note = editProjectForm.ProjectNotes;
-                DataModelStore.GetDataModel().UpdateProjectInDB(project);
-
-                if (ProjectRenamed != null)
+                editProjectForm.Text = "Edit Project";
+                editProjectForm.ProjectName = project.Name;
+                editProjectForm.ProjectNotes = project.Note;
+                //Bring up the edit form
+               if (editProjectForm.ShowDialog() == DialogResult.OK)
                 {
-                    ProjectRenamed(project, oldProjectName);
+                    project.Name = editProjectForm.ProjectName;
+                    project.Note = editProjectForm.ProjectNotes;
+                    DataModelStore.GetDataModel().UpdateProjectInDB(project);
+
+                    if (ProjectRenamed != null)
+                    {
+                        ProjectRenamed(project, oldProjectName);
+                    }
                 }
             }
         }
@@ -502,11 +512,13 @@ namespace TasksAndProjectsOutlookAddin
                 projectNote = _selectedProject.Note;
             }
 
-            frmPrint frm = new frmPrint();
-            if (frm.ShowDialog() == DialogResult.OK)
+            using (frmPrint frm = new frmPrint())
             {
-                ExportUtil.ExportToWord(projectName, projectNote,
-                    _dataModel.getProjectTasks(SelectedProject), frm.includeCompletedCheckbox.Checked);
+                if (frm.ShowDialog() == DialogResult.OK)
+                {
+                    ExportUtil.ExportToWord(projectName, projectNote,
+                        _dataModel.getProjectTasks(SelectedProject), frm.includeCompletedCheckbox.Checked);
+                }
             }
         }
 

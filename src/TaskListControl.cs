@@ -34,14 +34,15 @@ namespace TasksAndProjectsOutlookAddin
         private static QuickAddHelper _quickAddHelper = new QuickAddHelper();
 
         /// <summary>
-        /// Collects quick-add boxes so their placeholder text can be cleared together. Boxes are
-        /// only added, never removed.
+        /// Collects quick-add boxes so their placeholder text can be cleared together. A box
+        /// leaves the list when it is disposed, so the list does not keep closed windows alive.
         /// </summary>
         private class QuickAddHelper
         {
             public void addQuickAddField(TextBox quickAddBox)
             {
                 quickAddFields.Add(quickAddBox);
+                quickAddBox.Disposed += delegate { quickAddFields.Remove(quickAddBox); };
             }
             public void clearInitialState()
             {
@@ -69,6 +70,7 @@ namespace TasksAndProjectsOutlookAddin
         private Bitmap _bbEmailBitmap = EMPTY_BITMAP; // stock emailBitmap
         private Bitmap _contactBitmap = EMPTY_BITMAP; // stock contactBitmap
         private Bitmap _noteBitmap = EMPTY_BITMAP;	// stock noteBitmap
+        private Font _strikeoutFont; // completed tasks' font, made on first use
 
         public TaskListControl()
 		{
@@ -389,7 +391,9 @@ namespace TasksAndProjectsOutlookAddin
 						bool completed = (bool)completedCell.Value;
 						if (completed)
 						{
-							e.CellStyle.Font = new Font(e.CellStyle.Font, FontStyle.Strikeout);
+							// One struck-out font serves every cell of the grid, whose cells share one font.
+							if (_strikeoutFont == null) _strikeoutFont = new Font(e.CellStyle.Font, FontStyle.Strikeout);
+							e.CellStyle.Font = _strikeoutFont;
 						}
 					}
 					catch (Exception ex)
@@ -441,18 +445,20 @@ namespace TasksAndProjectsOutlookAddin
             }
 
 
-			frmTask newTaskForm = new frmTask(_dataModel);
-			newTaskForm.Project = this.SelectedProject;
-			newTaskForm.DueDate = this.SelectedDate;
-			List<Context> newContexts= new List<Context>();
-			// The null-object context means "no context". The new task then starts with an empty
-			// context list.
-			if (!Context.GetNullObject().Equals(_selectedContext))
+			using (frmTask newTaskForm = new frmTask(_dataModel))
 			{
-				newContexts.Add(_selectedContext);
+				newTaskForm.Project = this.SelectedProject;
+				newTaskForm.DueDate = this.SelectedDate;
+				List<Context> newContexts= new List<Context>();
+				// The null-object context means "no context". The new task then starts with an empty
+				// context list.
+				if (!Context.GetNullObject().Equals(_selectedContext))
+				{
+					newContexts.Add(_selectedContext);
+				}
+				newTaskForm.Contexts = newContexts;
+				newTaskForm.ShowDialog();
 			}
-			newTaskForm.Contexts = newContexts;
-			newTaskForm.ShowDialog();
 		}
 
 		/// <summary>
@@ -995,10 +1001,12 @@ namespace TasksAndProjectsOutlookAddin
 				Task currentTask = tasksBindingSource.Current as Task;
 				if (col.Name == ContextSelectorButtonColumn.Name)
 				{
-					ContextSelectorPopup contextPopup = new ContextSelectorPopup(_dataModel);
-					contextPopup.EditedTask = currentTask;
-					contextPopup.SetDesktopLocation(Cursor.Position.X - contextPopup.Width, Cursor.Position.Y);
-					contextPopup.ShowDialog();
+					using (ContextSelectorPopup contextPopup = new ContextSelectorPopup(_dataModel))
+					{
+						contextPopup.EditedTask = currentTask;
+						contextPopup.SetDesktopLocation(Cursor.Position.X - contextPopup.Width, Cursor.Position.Y);
+						contextPopup.ShowDialog();
+					}
 				}
 				else if (col.Name == EditColumn.Name)
 				{

@@ -117,8 +117,10 @@ namespace TasksAndProjectsOutlookAddin
 
         private void viewLogLink_Click(object sender, EventArgs e)
         {
-            Form form = new DramezoLogViewer();
-            form.ShowDialog();
+            using (Form form = new DramezoLogViewer())
+            {
+                form.ShowDialog();
+            }
         }
     }
 }

@@ -78,18 +78,18 @@ namespace TasksAndProjectsOutlookAddin {
             if (System.IO.File.Exists(getSettingsFilePath())) {
 
                 System.Xml.Serialization.XmlSerializer ser = new System.Xml.Serialization.XmlSerializer(typeof(VOSSettings));
-                System.IO.Stream reader = new System.IO.FileStream(
+                using (System.IO.Stream reader = new System.IO.FileStream(
                     getSettingsFilePath(),
                     System.IO.FileMode.Open,
                     System.IO.FileAccess.Read
-                );
+                ))
+                {
+                    // Call the Deserialize method to restore the object's state. The stream is
+                    // closed also when Deserialize throws.
+                    object result = ser.Deserialize(reader);
 
-                // Call the Deserialize method to restore the object's state.
-                object result = ser.Deserialize(reader);
-                // The stream stays open if Deserialize throws.
-                reader.Close();
-
-                return (VOSSettings)result;
+                    return (VOSSettings)result;
+                }
             }
 
             return null;

@@ -82,6 +82,17 @@ namespace TasksAndProjectsOutlookAddin.Tests
             Assert.Equal("Email:ann@example.org", second.ItemLabel + second.ItemContents);
             TestApp.Find<Button>(m_main, "viewContactBtn").PerformClick();
             Assert.Equal(1, contact.DisplayCount);
+
+            Outlook.ContactItem company = Saved<Outlook.ContactItem>(Outlook.OlItemType.olContactItem, "Bolt Ltd");
+            company.BusinessTelephoneNumber = "555-0199";
+            TaskContactAttachment companyOnly = new TaskContactAttachment();
+            companyOnly.EntryId = company.EntryID;
+            companyOnly.CompanyName = "Bolt Ltd";
+            ShowTab(6, "contactTaskList", AddTask("Order bolts", DataModel.PROPNAME_CONTACT, companyOnly));
+            Assert.Equal("Bolt Ltd", TestApp.Find<Label>(m_main, "displayNameLabel").Text);
+            Assert.Equal("", TestApp.Find<Label>(m_main, "companyLabel").Text);
+            Assert.Equal("Phone (work):555-0199", first.ItemLabel + first.ItemContents);
+            Assert.Equal("", second.ItemLabel + second.ItemContents);
         }
 
         [Fact]

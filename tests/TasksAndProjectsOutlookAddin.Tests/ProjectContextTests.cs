@@ -95,15 +95,18 @@ namespace TasksAndProjectsOutlookAddin.Tests
         [Fact]
         public void DeleteProjectKeepsOrDeletesItsTasks()
         {
+            Project garden = TestApp.Model.createNewProject("Garden", "");
             Project sync = SelectProject("Dramezo: Set Up Sync (Outlook)");
             TestApp.OnDialog(delegate(Form dialog) { ChooseAndPress(dialog, "Delete Project Only", "Delete"); });
             TestApp.Click(m_projects, "deleteToolStripMenuItem");
-            SelectProject("Dramezo: Explore Features (Outlook)");
+            // Selected without moving the current row, which stays on Garden.
+            TestApp.Field<BindingSource>(m_projects, "projectsBS").Position = TestApp.Model.getProjectsBindingList().IndexOf(garden);
+            m_projects.selectProject(TestApp.Model.findProjectByName("Dramezo: Explore Features (Outlook)"));
             TestApp.OnDialog(delegate(Form dialog) { ChooseAndPress(dialog, "Delete Project and Tasks", "Delete"); });
             TestApp.Click(m_projects, "deleteToolStripMenuItem");
 
             DataModel reloaded = Reloaded();
-            Assert.Empty(reloaded.getProjectsBindingList());
+            Assert.Equal("Garden", Assert.Single(reloaded.getProjectsBindingList()).Name);
             Assert.Equal(4, reloaded.GetTasks().Count);
             Assert.All(reloaded.GetTasks(), t => Assert.False(t.isAssignedToProject()));
             Assert.DoesNotContain(TestApp.Rows(TestApp.TaskList("projectTaskList")), t => t.Project.Equals(sync));

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 namespace TasksAndProjectsOutlookAddin.Tests
@@ -139,6 +140,27 @@ namespace TasksAndProjectsOutlookAddin.Tests
             Assert.True(state.SyncSubscriptionExpired);
             Assert.False(state.FullVersionActivated);
             Assert.False(state.FreeTrialExpired);
+        }
+
+        [Fact]
+        public void BuyWithABrowserCommandItCannotReadShowsTheError()
+        {
+            using (RegistryKey key = Registry.ClassesRoot.CreateSubKey(@"htmlfile\shell\open\command"))
+            {
+                object registered = key.GetValue(null);
+                key.SetValue(null, "/usr/bin/browser %1");
+                try
+                {
+                    List<Form> shown = TestApp.OnDialog(delegate(Form message) { message.Close(); });
+                    DramezoUtil.OnBuyDramezo();
+                    Assert.Single(shown);
+                }
+                finally
+                {
+                    if (registered == null) key.DeleteValue("", false);
+                    else key.SetValue(null, registered);
+                }
+            }
         }
 
         [Fact]
