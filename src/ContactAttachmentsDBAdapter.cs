@@ -30,61 +30,61 @@ namespace TasksAndProjectsOutlookAddin
             try
             {
                 SqlCeConnection conn = GetConnection();
-                SqlCeCommand cmd = new SqlCeCommand("select id, global_id, task_id, ol_entry_id, contact_name, first_name, last_name, company_name, contact_task_order from " + TABLE_NAME, conn);
-
-                SqlCeDataReader rdr = cmd.ExecuteReader();
-
-                // Column positions are looked up once, outside the row loop.
-                int idColumn = rdr.GetOrdinal("id");
-                int globalIdColumn = rdr.GetOrdinal("global_id");
-                int taskIdColumn = rdr.GetOrdinal("task_id");
-                int olEntryIdColumn = rdr.GetOrdinal("ol_entry_id");
-                int contactNameColumn = rdr.GetOrdinal("contact_name");
-                int firstNameColumn = rdr.GetOrdinal("first_name");
-                int lastNameColumn = rdr.GetOrdinal("last_name");
-                int companyNameColumn = rdr.GetOrdinal("company_name");
-                int contactOrderColumn = rdr.GetOrdinal("contact_task_order");
-
-                while (rdr.Read())
+                using (SqlCeCommand cmd = new SqlCeCommand("select id, global_id, task_id, ol_entry_id, contact_name, first_name, last_name, company_name, contact_task_order from " + TABLE_NAME, conn))
+                using (SqlCeDataReader rdr = cmd.ExecuteReader())
                 {
-                    TaskContactAttachment att = new TaskContactAttachment();
-                    att.Id = rdr.GetInt32(idColumn);
-                    // id and task_id are read without a null check, so a NULL in either column
-                    // throws and ends the load.
-                    att.RawTaskId = rdr.GetInt32(taskIdColumn);
-                    // Nullable columns are read only when present, so a NULL leaves the
-                    // attachment's default value in place.
-                    if (!rdr.IsDBNull(globalIdColumn))
+                    // Column positions are looked up once, outside the row loop.
+                    int idColumn = rdr.GetOrdinal("id");
+                    int globalIdColumn = rdr.GetOrdinal("global_id");
+                    int taskIdColumn = rdr.GetOrdinal("task_id");
+                    int olEntryIdColumn = rdr.GetOrdinal("ol_entry_id");
+                    int contactNameColumn = rdr.GetOrdinal("contact_name");
+                    int firstNameColumn = rdr.GetOrdinal("first_name");
+                    int lastNameColumn = rdr.GetOrdinal("last_name");
+                    int companyNameColumn = rdr.GetOrdinal("company_name");
+                    int contactOrderColumn = rdr.GetOrdinal("contact_task_order");
+
+                    while (rdr.Read())
                     {
-                        att.GlobalId = rdr.GetInt32(globalIdColumn);
-                    }
-                    if (!rdr.IsDBNull(olEntryIdColumn))
-                    {
-                        att.EntryId = rdr.GetString(olEntryIdColumn);
-                    }
-                    if (!rdr.IsDBNull(contactNameColumn))
-                    {
-                        att.ContactName = rdr.GetString(contactNameColumn);
-                    }
-                    if (!rdr.IsDBNull(firstNameColumn))
-                    {
-                        att.FirstName = rdr.GetString(firstNameColumn);
-                    }
-                    if (!rdr.IsDBNull(lastNameColumn))
-                    {
-                        att.LastName = rdr.GetString(lastNameColumn);
-                    }
-                    if (!rdr.IsDBNull(companyNameColumn))
-                    {
-                        att.CompanyName = rdr.GetString(companyNameColumn);
-                    }
-                    if (!rdr.IsDBNull(contactOrderColumn))
-                    {
-                        att.Order = rdr.GetInt32(contactOrderColumn);
-                    }
+                        TaskContactAttachment att = new TaskContactAttachment();
+                        att.Id = rdr.GetInt32(idColumn);
+                        // id and task_id are read without a null check, so a NULL in either column
+                        // throws and ends the load.
+                        att.RawTaskId = rdr.GetInt32(taskIdColumn);
+                        // Nullable columns are read only when present, so a NULL leaves the
+                        // attachment's default value in place.
+                        if (!rdr.IsDBNull(globalIdColumn))
+                        {
+                            att.GlobalId = rdr.GetInt32(globalIdColumn);
+                        }
+                        if (!rdr.IsDBNull(olEntryIdColumn))
+                        {
+                            att.EntryId = rdr.GetString(olEntryIdColumn);
+                        }
+                        if (!rdr.IsDBNull(contactNameColumn))
+                        {
+                            att.ContactName = rdr.GetString(contactNameColumn);
+                        }
+                        if (!rdr.IsDBNull(firstNameColumn))
+                        {
+                            att.FirstName = rdr.GetString(firstNameColumn);
+                        }
+                        if (!rdr.IsDBNull(lastNameColumn))
+                        {
+                            att.LastName = rdr.GetString(lastNameColumn);
+                        }
+                        if (!rdr.IsDBNull(companyNameColumn))
+                        {
+                            att.CompanyName = rdr.GetString(companyNameColumn);
+                        }
+                        if (!rdr.IsDBNull(contactOrderColumn))
+                        {
+                            att.Order = rdr.GetInt32(contactOrderColumn);
+                        }
 
 
-                    attachments.Add(att);
+                        attachments.Add(att);
+                    }
                 }
             }
             catch (Exception e)

@@ -90,13 +90,15 @@ namespace TasksAndProjectsOutlookAddin
                 // of the Outlook addin. Create the DB and the tables.
                 m_isFirstRun = true;
 
+                SqlCeConnection conn = null;
                 try {
                     // Create the DB file @ the specified db path
-                    SqlCeEngine engine = new SqlCeEngine(CONNECTION_STRING);
-                    engine.CreateDatabase();
+                    using (SqlCeEngine engine = new SqlCeEngine(CONNECTION_STRING)) {
+                        engine.CreateDatabase();
+                    }
 
                     // Tables are built on this separate connection, not the shared static one.
-                    SqlCeConnection conn = new SqlCeConnection(CONNECTION_STRING);
+                    conn = new SqlCeConnection(CONNECTION_STRING);
                     conn.Open();
 
                     // create the tasks table
@@ -216,14 +218,15 @@ namespace TasksAndProjectsOutlookAddin
                     // over.
                     m_previousDbVersion = null;
                     m_currentDbVersion = ApplicationProperties.DB_VERSION;
-
-                    
-                    conn.Close();
-
-                    
                 }
                 catch (Exception e) {
                     Logger.GetInstance().Error(GetType().Name, "Error creating DB", e);
+                } finally {
+                    // Closed also when creating a table fails.
+                    if (conn != null)
+                    {
+                        conn.Close();
+                    }
                 }
 
             } else {
@@ -273,19 +276,21 @@ namespace TasksAndProjectsOutlookAddin
             try
             {
                 // Uses the shared connection and leaves it open. If the first ALTER fails, the
-                // second never runs; the error is only logged.
+                // second never runs; the error is logged and the stored version is set back, so
+                // the next start runs the upgrade again.
                 SqlCeConnection conn = DBController.GetSqlCeConnection();
 
-                SqlCeCommand createTaskTableCommand = new SqlCeCommand("ALTER TABLE Email_Attachments ADD COLUMN email_task_order INT;", conn);
+                SqlCeCommand createTaskTableCommand = new SqlCeCommand("ALTER TABLE Email_Attachments ADD email_task_order INT;", conn);
 
                 createTaskTableCommand.ExecuteNonQuery();
-                SqlCeCommand createProjectsTableCommand = new SqlCeCommand("ALTER TABLE Contact_Attachments ADD COLUMN contact_task_order INT;", conn);
+                SqlCeCommand createProjectsTableCommand = new SqlCeCommand("ALTER TABLE Contact_Attachments ADD contact_task_order INT;", conn);
 
                 createProjectsTableCommand.ExecuteNonQuery();
             }
             catch (Exception e)
             {
                 Logger.GetInstance().Error(GetType().Name, "Error Upgrading DB frmo 5.4.5 to 5.5", e);
+                new DramezoSettingsDBAdapter().DbVersion = m_previousDbVersion;
             }
         }
 
@@ -385,12 +390,15 @@ namespace TasksAndProjectsOutlookAddin
         #region IDisposable Members
 
         /// <summary>
-        /// Disposing any instance disposes the static connection shared by all callers.
+        /// Disposing any instance disposes the static connection shared by all callers; a later
+        /// caller gets a new one.
         /// </summary>
         public void Dispose() {
             if (_connection != null)
             {
                 _connection.Dispose();
+                // The next GetSqlCeConnection opens a new one.
+                _connection = null;
             }
         }
 

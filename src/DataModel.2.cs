@@ -281,7 +281,8 @@ namespace TasksAndProjectsOutlookAddin
         #region Cleanup
         /// <summary>
         /// Disposes each project before clearing the list, so the list can no longer reach a
-        /// disposed item.
+        /// disposed item. The Reset that Clear raises is not copied, so the display list is
+        /// emptied here down to its null object.
         /// </summary>
         private void DisposeProjects()
         {
@@ -290,6 +291,10 @@ namespace TasksAndProjectsOutlookAddin
                 project.Dispose();
             }
             projects.Clear();
+            while (projectsToDisplayBL.Count > 1)
+            {
+                projectsToDisplayBL.RemoveAt(1);
+            }
         }
 
         public void DisposeItems()

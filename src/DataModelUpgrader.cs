@@ -21,16 +21,16 @@ namespace TasksAndProjectsOutlookAddin
 			if (string.IsNullOrEmpty(previousVersion) || previousVersion.Equals(currentVersion))
 				return;
 
-			// Versions are compared as strings, not numerically, so "5.3" sorts before "5.4" and
-			// triggers the upgrade.
-			if (previousVersion.CompareTo("5.4") < 0)
+			// Versions are compared numerically, so "5.3" comes before "5.4" and triggers the
+			// upgrade, while "5.10" does not.
+			if (new Version(previousVersion) < new Version("5.4"))
 				UpgradeTo_5_4();
 		}
 
 
 		/// <summary>
-		/// Queues an update trickle entry for each starred project and context so their star
-		/// attribute is recorded in the trickle log.
+		/// When sync is activated, queues an update trickle entry for each starred project and
+		/// context so their star attribute is recorded in the trickle log.
 		/// </summary>
 		private void UpgradeTo_5_4()
 		{
@@ -45,14 +45,14 @@ namespace TasksAndProjectsOutlookAddin
 						m_dataModel.GetTrickleLogDBAdapter().addTrickleEntry(searchProj, TrickleUpdate.TrickleOperationType.Update);
 					}
 				}
-			}
 
-			//Add "star" attribute to starred Contexts
-			foreach (Context searchContext in m_dataModel.contexts)
-			{
-				if (searchContext.Star)
+				//Add "star" attribute to starred Contexts
+				foreach (Context searchContext in m_dataModel.contexts)
 				{
-					m_dataModel.GetTrickleLogDBAdapter().addTrickleEntry(searchContext, TrickleUpdate.TrickleOperationType.Update);
+					if (searchContext.Star)
+					{
+						m_dataModel.GetTrickleLogDBAdapter().addTrickleEntry(searchContext, TrickleUpdate.TrickleOperationType.Update);
+					}
 				}
 			}
 		}

@@ -45,7 +45,7 @@ namespace TasksAndProjectsOutlookAddin
             m_dbController = new DBController();
             bool isFirstRun = m_dbController.initialize();
             string previousVersion = m_dbController.PreviousDbVersion;
-            if (!String.IsNullOrEmpty(previousVersion) && previousVersion.CompareTo("5.5") < 0)
+            if (!String.IsNullOrEmpty(previousVersion) && new Version(previousVersion) < new Version("5.5"))
             {
                 m_dbController.UpgradeDBFrom_5_4_5_to_5_5();
             }

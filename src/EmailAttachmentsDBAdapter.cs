@@ -30,82 +30,83 @@ namespace TasksAndProjectsOutlookAddin
             try
             {
                 SqlCeConnection connection = GetConnection();
-                SqlCeCommand selectCommand = new SqlCeCommand("select id, global_id, task_id, entry_id, store_id, subject, summary, from_email, display_name, email_timestamp, email_task_order from " + EmailAttachmentsDBAdapter.TABLE_NAME, connection);
-                SqlCeDataReader reader = selectCommand.ExecuteReader();
-
-                // Ordinals are looked up once before the loop so each row is read by index rather
-                // than by column name.
-                int idOrd = reader.GetOrdinal("id");
-                int globalIdOrd = reader.GetOrdinal("global_id");
-                int taskIdOrd = reader.GetOrdinal("task_id");
-                int entryIdOrd = reader.GetOrdinal("entry_id");
-                int storeIdOrd = reader.GetOrdinal("store_id");
-                int subjectOrd = reader.GetOrdinal("subject");
-                int fromEmailOrd = reader.GetOrdinal("from_email");
-                int displayNameOrd = reader.GetOrdinal("display_name");
-                int timestampOrd = reader.GetOrdinal("email_timestamp");
-                int summaryOrd = reader.GetOrdinal("summary");
-                int emailTaskOrderOrd = reader.GetOrdinal("email_task_order");
-
-                while (reader.Read())
+                using (SqlCeCommand selectCommand = new SqlCeCommand("select id, global_id, task_id, entry_id, store_id, subject, summary, from_email, display_name, email_timestamp, email_task_order from " + EmailAttachmentsDBAdapter.TABLE_NAME, connection))
+                using (SqlCeDataReader reader = selectCommand.ExecuteReader())
                 {
-                    TaskEmailAttachment emailAttachment = new TaskEmailAttachment();
-                    // id and task_id are read without a null check, so those columns must always
-                    // hold a value. Every other column is optional, and a NULL leaves the property
-                    // at its default.
-                    emailAttachment.Id = reader.GetInt32(idOrd);
-                    // Only the raw task id is set here; no Task object is attached by this method.
-                    emailAttachment.RawTaskId = reader.GetInt32(taskIdOrd);
+                    // Ordinals are looked up once before the loop so each row is read by index rather
+                    // than by column name.
+                    int idOrd = reader.GetOrdinal("id");
+                    int globalIdOrd = reader.GetOrdinal("global_id");
+                    int taskIdOrd = reader.GetOrdinal("task_id");
+                    int entryIdOrd = reader.GetOrdinal("entry_id");
+                    int storeIdOrd = reader.GetOrdinal("store_id");
+                    int subjectOrd = reader.GetOrdinal("subject");
+                    int fromEmailOrd = reader.GetOrdinal("from_email");
+                    int displayNameOrd = reader.GetOrdinal("display_name");
+                    int timestampOrd = reader.GetOrdinal("email_timestamp");
+                    int summaryOrd = reader.GetOrdinal("summary");
+                    int emailTaskOrderOrd = reader.GetOrdinal("email_task_order");
 
-                    if (!reader.IsDBNull(globalIdOrd))
+                    while (reader.Read())
                     {
-                        emailAttachment.GlobalId = reader.GetInt32(globalIdOrd);
+                        TaskEmailAttachment emailAttachment = new TaskEmailAttachment();
+                        // id and task_id are read without a null check, so those columns must always
+                        // hold a value. Every other column is optional, and a NULL leaves the property
+                        // at its default.
+                        emailAttachment.Id = reader.GetInt32(idOrd);
+                        // Only the raw task id is set here; no Task object is attached by this method.
+                        emailAttachment.RawTaskId = reader.GetInt32(taskIdOrd);
+
+                        if (!reader.IsDBNull(globalIdOrd))
+                        {
+                            emailAttachment.GlobalId = reader.GetInt32(globalIdOrd);
+                        }
+
+                        if (!reader.IsDBNull(entryIdOrd))
+                        {
+                            emailAttachment.EntryId = reader.GetString(entryIdOrd);
+                        }
+
+                        if (!reader.IsDBNull(storeIdOrd))
+                        {
+                            emailAttachment.StoreId = reader.GetString(storeIdOrd);
+                        }
+
+                        if (!reader.IsDBNull(subjectOrd))
+                        {
+                            emailAttachment.Subject = reader.GetString(subjectOrd);
+                        }
+
+                        if (!reader.IsDBNull(fromEmailOrd))
+                        {
+                            emailAttachment.FromEmail = reader.GetString(fromEmailOrd);
+                        }
+
+                        if (!reader.IsDBNull(displayNameOrd))
+                        {
+                            emailAttachment.FromName = reader.GetString(displayNameOrd);
+                        }
+
+                        if (!reader.IsDBNull(timestampOrd))
+                        {
+                            // The timestamp is stored and read as text, not as a date type.
+                            emailAttachment.Timestamp = reader.GetString(timestampOrd);
+                        }
+
+                        if (!reader.IsDBNull(summaryOrd))
+                        {
+                            emailAttachment.Summary = reader.GetString(summaryOrd);
+                        }
+
+                        if (!reader.IsDBNull(emailTaskOrderOrd))
+                        {
+                            emailAttachment.Order = reader.GetInt32(emailTaskOrderOrd);
+                        }
+
+                        emailAttachmentsList.Add(emailAttachment);
                     }
 
-                    if (!reader.IsDBNull(entryIdOrd))
-                    {
-                        emailAttachment.EntryId = reader.GetString(entryIdOrd);
-                    }
-
-                    if (!reader.IsDBNull(storeIdOrd))
-                    {
-                        emailAttachment.StoreId = reader.GetString(storeIdOrd);
-                    }
-
-                    if (!reader.IsDBNull(subjectOrd))
-                    {
-                        emailAttachment.Subject = reader.GetString(subjectOrd);
-                    }
-
-                    if (!reader.IsDBNull(fromEmailOrd))
-                    {
-                        emailAttachment.FromEmail = reader.GetString(fromEmailOrd);
-                    }
-
-                    if (!reader.IsDBNull(displayNameOrd))
-                    {
-                        emailAttachment.FromName = reader.GetString(displayNameOrd);
-                    }
-
-                    if (!reader.IsDBNull(timestampOrd))
-                    {
-                        // The timestamp is stored and read as text, not as a date type.
-                        emailAttachment.Timestamp = reader.GetString(timestampOrd);
-                    }
-
-                    if (!reader.IsDBNull(summaryOrd))
-                    {
-                        emailAttachment.Summary = reader.GetString(summaryOrd);
-                    }
-
-                    if (!reader.IsDBNull(emailTaskOrderOrd))
-                    {
-                        emailAttachment.Order = reader.GetInt32(emailTaskOrderOrd);
-                    }
-
-                    emailAttachmentsList.Add(emailAttachment);
                 }
-
             }
             catch (Exception ex)
             {

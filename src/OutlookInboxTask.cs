@@ -43,7 +43,7 @@ namespace TasksAndProjectsOutlookAddin
             // Zero means no order assigned yet; a task that already has an order keeps it.
             if (TaskOrder == 0)
             {
-                TaskOrder = _orderProvider.GetNextAvailableTaskOrder();
+                TaskOrder = DataModelStore.GetDataModel().GetNextAvailableTaskOrder();
             }
         }
 

@@ -37,38 +37,38 @@ namespace TasksAndProjectsOutlookAddin
             {
                 System.Data.SqlServerCe.SqlCeConnection conn = GetConnection();
 
-                System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand("select id, global_id, name, notes, star from Projects order by id;", conn);
-
-                System.Data.SqlServerCe.SqlCeDataReader rdr = cmd.ExecuteReader();
-
-                int idColIndex = rdr.GetOrdinal("id");
-                int globalIdColIndex = rdr.GetOrdinal("global_id");
-                int nameColIndex = rdr.GetOrdinal("name");
-                int notesColIndex = rdr.GetOrdinal("notes");
-                int starColIndex = rdr.GetOrdinal("star");
-                
-                while (rdr.Read())
+                using (System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand("select id, global_id, name, notes, star from Projects order by id;", conn))
+                using (System.Data.SqlServerCe.SqlCeDataReader rdr = cmd.ExecuteReader())
                 {
-                    Project project = new Project();
-                    project.Id = rdr.GetInt32(idColIndex);
-
-                    // global_id is nullable. A NULL leaves GlobalId at whatever Project sets by
-                    // default.
-                    if (!rdr.IsDBNull(globalIdColIndex))
+                    int idColIndex = rdr.GetOrdinal("id");
+                    int globalIdColIndex = rdr.GetOrdinal("global_id");
+                    int nameColIndex = rdr.GetOrdinal("name");
+                    int notesColIndex = rdr.GetOrdinal("notes");
+                    int starColIndex = rdr.GetOrdinal("star");
+                
+                    while (rdr.Read())
                     {
-                        project.GlobalId = rdr.GetInt32(globalIdColIndex);
+                        Project project = new Project();
+                        project.Id = rdr.GetInt32(idColIndex);
+
+                        // global_id is nullable. A NULL leaves GlobalId at whatever Project sets by
+                        // default.
+                        if (!rdr.IsDBNull(globalIdColIndex))
+                        {
+                            project.GlobalId = rdr.GetInt32(globalIdColIndex);
+                        }
+
+                        project.Name = rdr.GetString(nameColIndex);
+                        // A NULL note becomes "", so callers never receive a null Note.
+                        project.Note = rdr.IsDBNull(notesColIndex) ? "" : rdr.GetString(notesColIndex);
+
+                        int star = rdr.GetInt32(starColIndex);
+
+                        // star is stored as an int. Only 1 counts as starred; 0 or any other value
+                        // reads as false.
+                        project.Star = (star == 1);
+                        projects.Add(project);
                     }
-
-                    project.Name = rdr.GetString(nameColIndex);
-                    // A NULL note becomes "", so callers never receive a null Note.
-                    project.Note = rdr.IsDBNull(notesColIndex) ? "" : rdr.GetString(notesColIndex);
-
-                    int star = rdr.GetInt32(starColIndex);
-
-                    // star is stored as an int. Only 1 counts as starred; 0 or any other value
-                    // reads as false.
-                    project.Star = (star == 1);
-                    projects.Add(project);
                 }
             }
             catch (System.Exception ex)
@@ -113,8 +113,9 @@ namespace TasksAndProjectsOutlookAddin
 
                 cmd.ExecuteNonQuery();
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                Logger.GetInstance().Error(this.GetType().Name, "Error updating Project in DB", ex);
             }
         }
 

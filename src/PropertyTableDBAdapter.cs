@@ -32,17 +32,21 @@ namespace TasksAndProjectsOutlookAddin
                 SqlCeConnection conn = GetConnection();
                 // Only prop_name is passed as a parameter. The table name is joined into the SQL
                 // text, so it must be a fixed, known name.
-                SqlCeCommand cmd = new SqlCeCommand("SELECT prop_value FROM " + this.m_tableName + " WHERE prop_name=@PROP_NAME", conn);
-                cmd.Parameters.Add(new SqlCeParameter("@PROP_NAME", propName));
-                SqlCeDataReader rdr = cmd.ExecuteReader();
-                String propVal = null;
-                // Only the first matching row is read, so if a name is stored twice the other rows
-                // are ignored.
-                if (rdr.Read())
+                using (SqlCeCommand cmd = new SqlCeCommand("SELECT prop_value FROM " + this.m_tableName + " WHERE prop_name=@PROP_NAME", conn))
                 {
-                    propVal = (String) rdr["prop_value"];
+                    cmd.Parameters.Add(new SqlCeParameter("@PROP_NAME", propName));
+                    using (SqlCeDataReader rdr = cmd.ExecuteReader())
+                    {
+                        String propVal = null;
+                        // Only the first matching row is read, so if a name is stored twice the
+                        // other rows are ignored. A stored NULL reads as null.
+                        if (rdr.Read())
+                        {
+                            propVal = rdr["prop_value"] as String;
+                        }
+                        return propVal;
+                    }
                 }
-                return propVal;
             }
             catch (Exception e)
             {
@@ -53,8 +57,7 @@ namespace TasksAndProjectsOutlookAddin
         }
 
         /// <summary>
-        /// PropertyExists reads the value, so a key whose stored value is NULL counts as absent.
-        /// Setting such a key runs an INSERT again.
+        /// A key that has a row, even one whose stored value is NULL, is updated in place.
         /// </summary>
         public void SetProperty(String propName, String propValue)
         {
@@ -70,7 +73,19 @@ namespace TasksAndProjectsOutlookAddin
 
         public bool PropertyExists(String propName)
         {
-            return (this.GetProperty(propName) != null);
+            try
+            {
+                using (SqlCeCommand cmd = new SqlCeCommand("SELECT COUNT(*) FROM " + this.m_tableName + " WHERE prop_name=@PROP_NAME", this.GetConnection()))
+                {
+                    cmd.Parameters.Add(new SqlCeParameter("@PROP_NAME", propName));
+                    return Convert.ToInt32(cmd.ExecuteScalar()) > 0;
+                }
+            }
+            catch (Exception e)
+            {
+                Logger.GetInstance().Error(this.GetType().Name, "Error in PropertyExists", e);
+                return false;
+            }
         }
 
         public void AddProperty(String propName, String propValue)

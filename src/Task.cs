@@ -569,8 +569,8 @@ namespace TasksAndProjectsOutlookAddin {
 
 		/// <summary>
 		/// Copies the other task's state, raising a notice only for the name, date, project,
-		/// completion and next-action fields that actually changed. The orders and the reminder are
-		/// copied without notices. The contexts are not copied.
+		/// completion and next-action fields that actually changed. The project, next-action and
+		/// date orders and the reminder are copied without notices. The contexts are not copied.
 		/// </summary>
 		public void UpdateFromServerTask(Task otherTask) {
 			// update notes but not the sync xml.

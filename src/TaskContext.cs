@@ -131,7 +131,8 @@ namespace TasksAndProjectsOutlookAddin
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // Built from what Equals compares, so equal instances hash alike.
+            return _context == null ? base.GetHashCode() : _context.GetHashCode() ^ _contextOrder;
         }
         #endregion
 
@@ -142,11 +143,12 @@ namespace TasksAndProjectsOutlookAddin
         /// </summary>
         public int CompareTo(TaskContext other)
         {
-            // A null other, or one without a context, returns -1 so this instance sorts first.
-            // Otherwise an instance without a context sorts after one that has a context.
+            // A null other, or one without a context, returns -1 so this instance sorts first,
+            // unless this one has no context either. Otherwise an instance without a context sorts
+            // after one that has a context.
             if (other == null || other.Context == null)
             {
-                return -1;
+                return _context == null && other != null ? 0 : -1;
             }
 
             if (_context == null)

@@ -29,30 +29,32 @@ namespace TasksAndProjectsOutlookAddin
             {
                 SqlCeConnection conn = GetConnection();
                 const string COMMAND_TEXT = "select id, global_id, task_id, context_id, context_order from Task_Contexts;";
-                SqlCeCommand cmd = new SqlCeCommand(COMMAND_TEXT, conn);
-                SqlCeDataReader reader = cmd.ExecuteReader();
-                int idIndex = reader.GetOrdinal("id");
-                int globalIdIndex = reader.GetOrdinal("global_id");
-                int taskIdIndex = reader.GetOrdinal("task_id");
-                int contextIdIndex = reader.GetOrdinal("context_id");
-                int contextOrderIndex = reader.GetOrdinal("context_order");                
-                while (reader.Read())
+                using (SqlCeCommand cmd = new SqlCeCommand(COMMAND_TEXT, conn))
+                using (SqlCeDataReader reader = cmd.ExecuteReader())
                 {
-                    TaskContext taskContext = new TaskContext();
-                    taskContext.Id = reader.GetInt32(idIndex);
-                    // Only the raw ids are stored here, and the Task and Context objects are not
-                    // looked up.
-                    taskContext.RawTaskId = reader.GetInt32(taskIdIndex);
-                    taskContext.RawContextId = reader.GetInt32(contextIdIndex);
-                    taskContext.ContextOrder = reader.GetInt32(contextOrderIndex);
-                    // The global_id column can be NULL, since Insert writes DBNull when no global
-                    // id is assigned. GetInt32 throws on NULL, so in that case GlobalId keeps its
-                    // default.
-                    if (!reader.IsDBNull(globalIdIndex))
+                    int idIndex = reader.GetOrdinal("id");
+                    int globalIdIndex = reader.GetOrdinal("global_id");
+                    int taskIdIndex = reader.GetOrdinal("task_id");
+                    int contextIdIndex = reader.GetOrdinal("context_id");
+                    int contextOrderIndex = reader.GetOrdinal("context_order");                
+                    while (reader.Read())
                     {
-                        taskContext.GlobalId = reader.GetInt32(globalIdIndex);
+                        TaskContext taskContext = new TaskContext();
+                        taskContext.Id = reader.GetInt32(idIndex);
+                        // Only the raw ids are stored here, and the Task and Context objects are not
+                        // looked up.
+                        taskContext.RawTaskId = reader.GetInt32(taskIdIndex);
+                        taskContext.RawContextId = reader.GetInt32(contextIdIndex);
+                        taskContext.ContextOrder = reader.GetInt32(contextOrderIndex);
+                        // The global_id column can be NULL, since Insert writes DBNull when no global
+                        // id is assigned. GetInt32 throws on NULL, so in that case GlobalId keeps its
+                        // default.
+                        if (!reader.IsDBNull(globalIdIndex))
+                        {
+                            taskContext.GlobalId = reader.GetInt32(globalIdIndex);
+                        }
+                        taskContexts.Add(taskContext);
                     }
-                    taskContexts.Add(taskContext);
                 }
             }
             catch (Exception e)
@@ -75,22 +77,24 @@ namespace TasksAndProjectsOutlookAddin
                     "insert into Task_Contexts " +
                     "(global_id, task_id, context_id, context_order) " +
                     " values (@GLOBAL_ID, @TASK_ID, @CONTEXT_ID, @CONTEXT_ORDER);";
-                SqlCeCommand cmd = new SqlCeCommand(COMMAND_TEXT, conn);
-                // An unassigned global id is stored as NULL, and GetAll reads that back as unset.
-                cmd.Parameters.Add(new SqlCeParameter("@GLOBAL_ID", taskContext.IsAssignedGlobalId() ? (object)taskContext.GlobalId : DBNull.Value));
-                cmd.Parameters.Add(new SqlCeParameter("@TASK_ID", taskContext.Task.Id));
-                cmd.Parameters.Add(new SqlCeParameter("@CONTEXT_ID", taskContext.Context.Id));
-                cmd.Parameters.Add(new SqlCeParameter("@CONTEXT_ORDER", taskContext.ContextOrder));                
-                cmd.ExecuteNonQuery();
+                using (SqlCeCommand cmd = new SqlCeCommand(COMMAND_TEXT, conn))
+                {
+                    // An unassigned global id is stored as NULL, and GetAll reads that back as unset.
+                    cmd.Parameters.Add(new SqlCeParameter("@GLOBAL_ID", taskContext.IsAssignedGlobalId() ? (object)taskContext.GlobalId : DBNull.Value));
+                    cmd.Parameters.Add(new SqlCeParameter("@TASK_ID", taskContext.Task.Id));
+                    cmd.Parameters.Add(new SqlCeParameter("@CONTEXT_ID", taskContext.Context.Id));
+                    cmd.Parameters.Add(new SqlCeParameter("@CONTEXT_ORDER", taskContext.ContextOrder));                
+                    cmd.ExecuteNonQuery();
 
-                // This reuses the same command on the same connection right after the insert.
-                // @@IDENTITY reports the last identity generated on that connection, so no other
-                // insert may run in between.
-                cmd.CommandText = "SELECT @@IDENTITY as NewID";
-                // SQL Server Compact returns @@IDENTITY as numeric, which arrives boxed as
-                // decimal. Unboxing it directly to int would throw InvalidCastException.
-                decimal newidAsDecimal = (decimal)cmd.ExecuteScalar();
-                taskContext.Id = decimal.ToInt32(newidAsDecimal);
+                    // This reuses the same command on the same connection right after the insert.
+                    // @@IDENTITY reports the last identity generated on that connection, so no other
+                    // insert may run in between.
+                    cmd.CommandText = "SELECT @@IDENTITY as NewID";
+                    // SQL Server Compact returns @@IDENTITY as numeric, which arrives boxed as
+                    // decimal. Unboxing it directly to int would throw InvalidCastException.
+                    decimal newidAsDecimal = (decimal)cmd.ExecuteScalar();
+                    taskContext.Id = decimal.ToInt32(newidAsDecimal);
+                }
             }
             catch (Exception e)
             {
@@ -109,10 +113,12 @@ namespace TasksAndProjectsOutlookAddin
                 SqlCeConnection conn = GetConnection();
 
                 const string COMMAND_TEXT = "update Task_Contexts set context_order=@CONTEXT_ORDER where id=@ID;";
-                SqlCeCommand cmd = new SqlCeCommand(COMMAND_TEXT, conn);
-                cmd.Parameters.Add(new SqlCeParameter("@CONTEXT_ORDER", taskContext.ContextOrder));
-                cmd.Parameters.Add(new SqlCeParameter("@ID", taskContext.Id));
-                cmd.ExecuteNonQuery();
+                using (SqlCeCommand cmd = new SqlCeCommand(COMMAND_TEXT, conn))
+                {
+                    cmd.Parameters.Add(new SqlCeParameter("@CONTEXT_ORDER", taskContext.ContextOrder));
+                    cmd.Parameters.Add(new SqlCeParameter("@ID", taskContext.Id));
+                    cmd.ExecuteNonQuery();
+                }
             }
             catch (Exception e)
             {
@@ -128,9 +134,11 @@ namespace TasksAndProjectsOutlookAddin
 
                 // delete task contexts
                 string COMMAND_TEXT = "delete from Task_Contexts where id = @ID;";
-                SqlCeCommand cmd = new SqlCeCommand(COMMAND_TEXT, conn);
-                cmd.Parameters.Add(new SqlCeParameter("@ID", taskContext.Id));
-                cmd.ExecuteNonQuery();
+                using (SqlCeCommand cmd = new SqlCeCommand(COMMAND_TEXT, conn))
+                {
+                    cmd.Parameters.Add(new SqlCeParameter("@ID", taskContext.Id));
+                    cmd.ExecuteNonQuery();
+                }
             }
             catch (Exception e)
             {

@@ -8,7 +8,7 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.SqlServerCe
 {
-    public class SqlCeEngine
+    public class SqlCeEngine : IDisposable
     {
         private string m_connectionString;
 
@@ -25,6 +25,10 @@ namespace System.Data.SqlServerCe
                 throw new SqlCeException("The database file already exists: " + file);
             }
             SqliteConnection.CreateFile(file);
+        }
+
+        public void Dispose()
+        {
         }
     }
 

@@ -25,6 +25,12 @@ namespace TasksAndProjectsOutlookAddin.Tests
             Assert.Equal(2, TestApp.Model.getProjectsBindingList().Count);
             Assert.Equal(16, Names("searchTaskList").Count);
             Assert.False(DramezoApp.Instance.StateController.FreeTrialExpired);
+
+            // Outlook unloads the add-in and loads it again in the same process.
+            DramezoApp.Instance.MainForm.Close();
+            DramezoApp.Instance.Shutdown();
+            DramezoApp.Instance.Start(new Microsoft.Office.Interop.Outlook.Application());
+            Assert.Equal(16, Names("searchTaskList").Count);
         }
 
         [Fact]

@@ -70,6 +70,7 @@ namespace TasksAndProjectsOutlookAddin.Tests
             {
                 Assert.True(TestApp.Model.SyncActivator.RegisterForSync(USER, "secret", false).IsStatusOK());
                 TestApp.WaitForSyncEnd();
+                DramezoApp.Instance.SyncProps.LastSubscriptionCheck = DramezoUtil.DATE_NONE;
                 Assert.Equal(new[] { "SubscriptionNone" }, CheckOnline(server));
                 Assert.Equal(DateTime.Now.Date, DramezoApp.Instance.SyncProps.LastSubscriptionCheck);
             }
