@@ -392,7 +392,10 @@ namespace TasksAndProjectsOutlookAddin
 						if (completed)
 						{
 							// One struck-out font serves every cell of the grid, whose cells share one font.
-							if (_strikeoutFont == null) _strikeoutFont = new Font(e.CellStyle.Font, FontStyle.Strikeout);
+							if (_strikeoutFont == null)
+							{
+								_strikeoutFont = new Font(e.CellStyle.Font, FontStyle.Strikeout);
+							}
 							e.CellStyle.Font = _strikeoutFont;
 						}
 					}

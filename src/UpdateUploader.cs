@@ -103,7 +103,10 @@ internal class UpdateUploader : BackgroundWorker {
             m_pendingSync.SyncException = webEx;
             m_pendingSync.IsConnectionError = true;
             // An error answer, such as a status 500, comes with a response that holds a connection.
-            if (webEx.Response != null) webEx.Response.Close();
+            if (webEx.Response != null)
+            {
+                webEx.Response.Close();
+            }
             // call back to the main thread with the error
             myDelegate = new UpdateUploader.ProcessSyncResultDelegate(ProcessSyncError);
             VOSMainForm.GetInstance().Invoke(myDelegate);
