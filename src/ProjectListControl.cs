@@ -292,11 +292,9 @@ namespace TasksAndProjectsOutlookAddin
                     // afterwards.
                     int selectedRowIndBefore = projectsBS.IndexOf(project);
                 
-                    Project projectToDelete = project;
+                    bool deletedSelectedProject = project.Equals(SelectedProject);
                 
-                    bool deletedSelectedProject = projectToDelete.Equals(SelectedProject);
-                
-                    _dataModel.deleteProject(projectToDelete, frmconfirmDel.isDeleteTasks());
+                    _dataModel.deleteProject(project, frmconfirmDel.isDeleteTasks());
 
                     if (deletedSelectedProject)
                     {
