@@ -35,7 +35,7 @@ namespace TasksAndProjectsOutlookAddin
             this.nameAndCompanyTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this.displayNameLabel = new System.Windows.Forms.Label();
             this.companyLabel = new System.Windows.Forms.Label();
-            this.contactPicutreBox = new System.Windows.Forms.PictureBox();
+            this.contactPictureBox = new System.Windows.Forms.PictureBox();
             this.contactLineItemControl1 = new TasksAndProjectsOutlookAddin.ContactLineItemControl();
             this.contactLineItemControl2 = new TasksAndProjectsOutlookAddin.ContactLineItemControl();
             this.contactLineItemControl3 = new TasksAndProjectsOutlookAddin.ContactLineItemControl();
@@ -44,7 +44,7 @@ namespace TasksAndProjectsOutlookAddin
             this.detailsTablePanel.SuspendLayout();
             this.displayNameTableLayoutPanel.SuspendLayout();
             this.nameAndCompanyTableLayoutPanel.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.contactPicutreBox)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.contactPictureBox)).BeginInit();
             this.SuspendLayout();
             // 
             // detailsTablePanel
@@ -79,7 +79,7 @@ namespace TasksAndProjectsOutlookAddin
             this.displayNameTableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
             this.displayNameTableLayoutPanel.Controls.Add(this.viewContactBtn, 2, 0);
             this.displayNameTableLayoutPanel.Controls.Add(this.nameAndCompanyTableLayoutPanel, 1, 0);
-            this.displayNameTableLayoutPanel.Controls.Add(this.contactPicutreBox, 0, 0);
+            this.displayNameTableLayoutPanel.Controls.Add(this.contactPictureBox, 0, 0);
             this.displayNameTableLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.displayNameTableLayoutPanel.Location = new System.Drawing.Point(1, 1);
             this.displayNameTableLayoutPanel.Margin = new System.Windows.Forms.Padding(1);
@@ -137,16 +137,16 @@ namespace TasksAndProjectsOutlookAddin
             this.companyLabel.Size = new System.Drawing.Size(171, 16);
             this.companyLabel.TabIndex = 1;
             // 
-            // contactPicutreBox
+            // contactPictureBox
             // 
-            this.contactPicutreBox.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.contactPicutreBox.Image = global::TasksAndProjectsOutlookAddin.Properties.Resources.contact2;
-            this.contactPicutreBox.Location = new System.Drawing.Point(5, 5);
-            this.contactPicutreBox.Margin = new System.Windows.Forms.Padding(5, 5, 3, 3);
-            this.contactPicutreBox.Name = "contactPicutreBox";
-            this.contactPicutreBox.Size = new System.Drawing.Size(27, 30);
-            this.contactPicutreBox.TabIndex = 12;
-            this.contactPicutreBox.TabStop = false;
+            this.contactPictureBox.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.contactPictureBox.Image = global::TasksAndProjectsOutlookAddin.Properties.Resources.contact2;
+            this.contactPictureBox.Location = new System.Drawing.Point(5, 5);
+            this.contactPictureBox.Margin = new System.Windows.Forms.Padding(5, 5, 3, 3);
+            this.contactPictureBox.Name = "contactPictureBox";
+            this.contactPictureBox.Size = new System.Drawing.Size(27, 30);
+            this.contactPictureBox.TabIndex = 12;
+            this.contactPictureBox.TabStop = false;
             // 
             // contactLineItemControl1
             // 
@@ -204,7 +204,7 @@ namespace TasksAndProjectsOutlookAddin
             this.displayNameTableLayoutPanel.ResumeLayout(false);
             this.nameAndCompanyTableLayoutPanel.ResumeLayout(false);
             this.nameAndCompanyTableLayoutPanel.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.contactPicutreBox)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.contactPictureBox)).EndInit();
             this.ResumeLayout(false);
 
         }
@@ -222,6 +222,6 @@ namespace TasksAndProjectsOutlookAddin
         private TasksAndProjectsOutlookAddin.ContactLineItemControl contactLineItemControl5;
         private System.Windows.Forms.TableLayoutPanel nameAndCompanyTableLayoutPanel;
         private System.Windows.Forms.Label companyLabel;
-        private System.Windows.Forms.PictureBox contactPicutreBox;
+        private System.Windows.Forms.PictureBox contactPictureBox;
     }
 }

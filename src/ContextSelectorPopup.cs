@@ -160,11 +160,11 @@ namespace TasksAndProjectsOutlookAddin
 
 		private void newContextLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			using (formContext Fcontext = new formContext())
+			using (formContext dialog = new formContext())
 			{
-				if (Fcontext.ShowDialog(FindForm()) == DialogResult.OK)
+				if (dialog.ShowDialog(FindForm()) == DialogResult.OK)
 				{
-					Context createdContext = _dataModel.createNewContext(Fcontext.ContextName, Fcontext.ContextNote);
+					Context createdContext = _dataModel.createNewContext(dialog.ContextName, dialog.ContextNote);
 					// The selection is captured before the panel is cleared, so it survives the
 					// rebuild along with the new context.
 					List<Context> userSelectedContexts = extractSelectedContexts();

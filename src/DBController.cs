@@ -280,12 +280,12 @@ namespace TasksAndProjectsOutlookAddin
                 // the next start runs the upgrade again.
                 SqlCeConnection conn = DBController.GetSqlCeConnection();
 
-                SqlCeCommand createTaskTableCommand = new SqlCeCommand("ALTER TABLE Email_Attachments ADD email_task_order INT;", conn);
+                SqlCeCommand addEmailTaskOrderCommand = new SqlCeCommand("ALTER TABLE Email_Attachments ADD email_task_order INT;", conn);
 
-                createTaskTableCommand.ExecuteNonQuery();
-                SqlCeCommand createProjectsTableCommand = new SqlCeCommand("ALTER TABLE Contact_Attachments ADD contact_task_order INT;", conn);
+                addEmailTaskOrderCommand.ExecuteNonQuery();
+                SqlCeCommand addContactTaskOrderCommand = new SqlCeCommand("ALTER TABLE Contact_Attachments ADD contact_task_order INT;", conn);
 
-                createProjectsTableCommand.ExecuteNonQuery();
+                addContactTaskOrderCommand.ExecuteNonQuery();
             }
             catch (Exception e)
             {

@@ -62,7 +62,7 @@ namespace TasksAndProjectsOutlookAddin
         private List<TaskEmailAttachment> m_emailAttachments;
 
         private ListChangedEventHandler projectListChangedHandler;
-        private ListChangedEventHandler contexttListChangedHandler;
+        private ListChangedEventHandler contextListChangedHandler;
 
         private ProjectsDBAdapter _projectsDBAdapter;
         private ContextsDBAdapter _contextsDBAdapter;
@@ -100,8 +100,8 @@ namespace TasksAndProjectsOutlookAddin
             projects.ListChanged += projectListChangedHandler;
 
             contextsToDisplayBL.Insert(0, Context.GetNullObject());
-            contexttListChangedHandler = new ListChangedEventHandler(contexts_ListChanged);
-            contexts.ListChanged += contexttListChangedHandler;
+            contextListChangedHandler = new ListChangedEventHandler(contexts_ListChanged);
+            contexts.ListChanged += contextListChangedHandler;
         }
 
         public BindingList<Project> getProjectsBindingList() { return projects; }
@@ -316,7 +316,7 @@ namespace TasksAndProjectsOutlookAddin
         {
             // disconnect the event handlers
             projects.ListChanged -= projectListChangedHandler;
-            contexts.ListChanged -= contexttListChangedHandler;
+            contexts.ListChanged -= contextListChangedHandler;
 
             // Clear raises Reset, which the handlers ignore, so the display lists are emptied
             // directly here, null objects included.
@@ -1556,12 +1556,12 @@ namespace TasksAndProjectsOutlookAddin
         /// The row is inserted before the attachment joins the in-memory list. If Insert throws,
         /// the list is left unchanged.
         /// </summary>
-        internal void AddContactAttachmentInDB(TaskContactAttachment taskContactAttachment, bool addTricklEntry)
+        internal void AddContactAttachmentInDB(TaskContactAttachment taskContactAttachment, bool addTrickleEntry)
         {
             _contactAttachmentsDBAdapter.Insert(taskContactAttachment);
             m_contactAttachments.Add(taskContactAttachment);
 
-            if (addTricklEntry)
+            if (addTrickleEntry)
             {
                 _trickleLogDBAdapter.addTrickleEntry(taskContactAttachment, TrickleUpdate.TrickleOperationType.Add);
             }

@@ -86,17 +86,17 @@ namespace TasksAndProjectsOutlookAddin
 
             // The contact attachment takes its order from the data model's contact-task counter.
             // That counter is separate from the project order set in AddTaskForProject.
-            TaskContactAttachment contactAttatchment = new TaskContactAttachment();
-            contactAttatchment.EntryId = "";
-            contactAttatchment.FirstName = "Contact";
-            contactAttatchment.LastName = "Name";
-            contactAttatchment.CompanyName = "Example Inc.";
-            contactAttatchment.ContactName = "[EXAMPLE] Contact Name";
-            contactAttatchment.Order = m_dataModel.GetNextAvailableContactTaskOrder();
+            TaskContactAttachment contactAttachment = new TaskContactAttachment();
+            contactAttachment.EntryId = "";
+            contactAttachment.FirstName = "Contact";
+            contactAttachment.LastName = "Name";
+            contactAttachment.CompanyName = "Example Inc.";
+            contactAttachment.ContactName = "[EXAMPLE] Contact Name";
+            contactAttachment.Order = m_dataModel.GetNextAvailableContactTaskOrder();
             // Both directions of the link are set before AddTaskForProject, so the task is saved
             // with its attachment already attached.
-            contactAttatchment.AttachmentTask = contactTask; // requires circular linking
-            contactTask.ContactAttachment = contactAttatchment; // requires circular linking
+            contactAttachment.AttachmentTask = contactTask; // requires circular linking
+            contactTask.ContactAttachment = contactAttachment; // requires circular linking
 
             AddTaskForProject(contactTask, helpProj);
 
@@ -107,19 +107,19 @@ namespace TasksAndProjectsOutlookAddin
                              @"2. Open the email to view it in a separate window by double-clicking it. Click on ""Create Dramezo Task"" button on the ribbon toolbar.";
 
             // The sample email fields below are display text only and are not parsed here.
-            TaskEmailAttachment emailAttatchment = new TaskEmailAttachment("", "");
-            emailAttatchment.Subject = "[EXAMPLE] Email Subject";
-            emailAttatchment.Summary = "[EXAMPLE] Your can view a summary of the email here";
-            emailAttatchment.Timestamp = "Tue, Oct 21, 2014 10:35:11 AM";
-            emailAttatchment.FromName = "Dramezo Customer Support";
-            emailAttatchment.FromEmail = "support@meltevio.example";
+            TaskEmailAttachment emailAttachment = new TaskEmailAttachment("", "");
+            emailAttachment.Subject = "[EXAMPLE] Email Subject";
+            emailAttachment.Summary = "[EXAMPLE] Your can view a summary of the email here";
+            emailAttachment.Timestamp = "Tue, Oct 21, 2014 10:35:11 AM";
+            emailAttachment.FromName = "Dramezo Customer Support";
+            emailAttachment.FromEmail = "support@meltevio.example";
             // The email attachment takes its order from the data model's email-task counter,
             // separate from the contact and project orders.
-            emailAttatchment.Order = m_dataModel.GetNextAvailableEmailTaskOrder();
+            emailAttachment.Order = m_dataModel.GetNextAvailableEmailTaskOrder();
             
             // As with the contact task, both links are set before the task is saved.
-            emailAttatchment.AttachmentTask = emailTask; // requires circular linking
-            emailTask.EmailAttachment = emailAttatchment; // requires circular linking
+            emailAttachment.AttachmentTask = emailTask; // requires circular linking
+            emailTask.EmailAttachment = emailAttachment; // requires circular linking
 
             AddTaskForProject(emailTask, helpProj);
 

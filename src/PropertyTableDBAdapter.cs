@@ -136,14 +136,14 @@ namespace TasksAndProjectsOutlookAddin
         /// </summary>
         public int GetIntProperty(String propName, int defaultValue)
         {
-            String lastPul = this.GetProperty(propName);
-            if (string.IsNullOrEmpty(lastPul))
+            String propValue = this.GetProperty(propName);
+            if (string.IsNullOrEmpty(propValue))
             {
                 return defaultValue;
             }
             else
             {
-                return Convert.ToInt32(lastPul);
+                return Convert.ToInt32(propValue);
             }
         }
 
@@ -159,12 +159,12 @@ namespace TasksAndProjectsOutlookAddin
         {
             DateTime result = DramezoUtil.DATE_NONE;
 
-            String lastPul = this.GetProperty(propName);
-            if (string.IsNullOrEmpty(lastPul))
+            String propValue = this.GetProperty(propName);
+            if (string.IsNullOrEmpty(propValue))
             {
                 return result;
             }
-            return DramezoUtil.ExtractDateFromString(lastPul);
+            return DramezoUtil.ExtractDateFromString(propValue);
         }
 
     }

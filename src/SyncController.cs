@@ -207,7 +207,7 @@ namespace TasksAndProjectsOutlookAddin
                     if (!m_quietMode) NotifySyncStatus(new SyncStatusUpdate(SyncStatusUpdate.STATUS_ERROR));
                     return;
                 }
-                m_trickleEntries = trickleLog.GetOustandingTrickles();
+                m_trickleEntries = trickleLog.GetOutstandingTrickles();
 
                 // Check if any trickles are obsolete (no related object exists) and delete them
                 for (int i = m_trickleEntries.Count - 1; i >= 0; i--)
@@ -287,18 +287,18 @@ namespace TasksAndProjectsOutlookAddin
             ProcessSyncError(m_pendingSync);
         }
 
-        private void ProcessSyncError(PendingSync m_pendingSync)
+        private void ProcessSyncError(PendingSync pendingSync)
         {
             m_isSyncing = false;
             m_lastSyncFailed = true;
 
             // The request is logged only after the password hash and client token values are
             // replaced, so credentials never reach the log.
-            Logger.GetInstance().Error("Error during sync. Request: " + RedactCredentials(m_pendingSync.UploadStr));
-            Logger.GetInstance().Error("Error during sync. Server Response: " + m_pendingSync.ServerResponse);
-            Logger.GetInstance().Error("", "Error during sync. Full Exception: ", m_pendingSync.SyncException);
+            Logger.GetInstance().Error("Error during sync. Request: " + RedactCredentials(pendingSync.UploadStr));
+            Logger.GetInstance().Error("Error during sync. Server Response: " + pendingSync.ServerResponse);
+            Logger.GetInstance().Error("", "Error during sync. Full Exception: ", pendingSync.SyncException);
 
-            if (m_pendingSync.IsConnectionError)
+            if (pendingSync.IsConnectionError)
             {
                 NotifySyncStatus(new SyncStatusUpdate(SyncStatusUpdate.STATUS_CONNECTION_ERROR));
             }
@@ -1022,7 +1022,7 @@ namespace TasksAndProjectsOutlookAddin
 
                 // Only the shared trickle log is told that nothing is outstanding; trickles
                 // without an acknowledgement remain uncommitted in the log.
-                m_trickleLog.HasOustandingTrickles = false;
+                m_trickleLog.HasOutstandingTrickles = false;
                 NotifySyncStatus(new SyncStatusUpdate(SyncStatusUpdate.STATUS_COMPLETED));
             }
             catch (Exception e)

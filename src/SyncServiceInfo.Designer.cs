@@ -36,7 +36,7 @@ namespace TasksAndProjectsOutlookAddin
             this.label5 = new System.Windows.Forms.Label();
             this.renewalGroupBox = new System.Windows.Forms.GroupBox();
             this.label6 = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
+            this.activateRenewalBtn = new System.Windows.Forms.Button();
             this.renewSubscriptionBtn = new System.Windows.Forms.Button();
             this.closeBtn = new System.Windows.Forms.Button();
             this.groupBox1.SuspendLayout();
@@ -244,7 +244,7 @@ namespace TasksAndProjectsOutlookAddin
             // renewalGroupBox
             // 
             this.renewalGroupBox.Controls.Add(this.label6);
-            this.renewalGroupBox.Controls.Add(this.button1);
+            this.renewalGroupBox.Controls.Add(this.activateRenewalBtn);
             this.renewalGroupBox.Controls.Add(this.renewSubscriptionBtn);
             this.renewalGroupBox.Location = new System.Drawing.Point(13, 253);
             this.renewalGroupBox.Name = "renewalGroupBox";
@@ -261,15 +261,15 @@ namespace TasksAndProjectsOutlookAddin
             this.label6.TabIndex = 2;
             this.label6.Text = "To renew or extend your Dramezo Pro subscription or to activate your renewal please select from the options below:";
             // 
-            // button1
+            // activateRenewalBtn
             // 
-            this.button1.Location = new System.Drawing.Point(330, 59);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(175, 25);
-            this.button1.TabIndex = 1;
-            this.button1.Text = "Activate Renewal";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.activateRenewalBtn.Location = new System.Drawing.Point(330, 59);
+            this.activateRenewalBtn.Name = "activateRenewalBtn";
+            this.activateRenewalBtn.Size = new System.Drawing.Size(175, 25);
+            this.activateRenewalBtn.TabIndex = 1;
+            this.activateRenewalBtn.Text = "Activate Renewal";
+            this.activateRenewalBtn.UseVisualStyleBackColor = true;
+            this.activateRenewalBtn.Click += new System.EventHandler(this.activateRenewalBtn_Click);
             // 
             // renewSubscriptionBtn
             // 
@@ -330,7 +330,7 @@ namespace TasksAndProjectsOutlookAddin
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.Button activateSubscriptionBtn;
         private System.Windows.Forms.GroupBox renewalGroupBox;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button activateRenewalBtn;
         private System.Windows.Forms.Button renewSubscriptionBtn;
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.Button closeBtn;

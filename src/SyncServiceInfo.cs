@@ -165,7 +165,7 @@ namespace TasksAndProjectsOutlookAddin
             activationForm.ShowDialog();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void activateRenewalBtn_Click(object sender, EventArgs e)
         {
             SyncSubscriptionForm activationForm = new SyncSubscriptionForm();
             activationForm.ShowDialog();

@@ -168,7 +168,7 @@ namespace TasksAndProjectsOutlookAddin
 			this.tasksGridView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
 			this.tasksGridView.Size = new System.Drawing.Size(1057, 345);
 			this.tasksGridView.TabIndex = 0;
-			this.tasksGridView.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView2_CellValueChanged);
+			this.tasksGridView.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.tasksGridView_CellValueChanged);
 			this.tasksGridView.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.tasksGridView_CellFormatting);
 			this.tasksGridView.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.taskGridView_CellContentClick);
 			// 

@@ -168,8 +168,8 @@ namespace TasksAndProjectsOutlookAddin
 
 		private void UpdateSyncIconImage()
 		{
-			TrickleLogDBAdapter troll = _dataModel.GetTrickleLogDBAdapter();
-			if (troll.HasOustandingTrickles)
+			TrickleLogDBAdapter trickleLog = _dataModel.GetTrickleLogDBAdapter();
+			if (trickleLog.HasOutstandingTrickles)
 			{
 				refreshButton.Image = TasksAndProjectsOutlookAddin.Properties.Resources.sync_pending;
 			}
@@ -370,7 +370,7 @@ namespace TasksAndProjectsOutlookAddin
 			UpdateUpDownButtonEnablement();
 		}
 
-		private void dataGridView2_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+		private void tasksGridView_CellValueChanged(object sender, DataGridViewCellEventArgs e)
 		{
 		}
 

@@ -11,7 +11,7 @@ namespace TasksAndProjectsOutlookAddin
     /// </summary>
     public class TaskViewBindingList : BindingList<Task>
     {
-        private bool _isDeletingExteranlly = false;
+        private bool _isDeletingExternally = false;
 
         public TaskViewBindingList(MasterBindingList<Task> masterList)
             : this(new MasterBindingList<Task>[] { masterList })
@@ -147,7 +147,7 @@ namespace TasksAndProjectsOutlookAddin
         /// </summary>
         protected override void RemoveItem(int index)
         {
-            if (_isDeletingExteranlly)
+            if (_isDeletingExternally)
             {
                 base.RemoveItem(index);
             }
@@ -161,10 +161,10 @@ namespace TasksAndProjectsOutlookAddin
         // removed an item from range
         private void RemoveItemExternal(Task task)
         {
-            _isDeletingExteranlly = true;
+            _isDeletingExternally = true;
             // The flag keeps RemoveItem from deleting the task from the model a second time.
             this.Remove(task);
-            _isDeletingExteranlly = false;
+            _isDeletingExternally = false;
         }
 
         private void masterList_ListChanged(object sender, ListChangedEventArgs e)

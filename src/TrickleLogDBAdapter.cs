@@ -36,7 +36,7 @@ internal class TrickleLogDBAdapter {
 		m_connection = connection;
 	}
 
-	public bool HasOustandingTrickles {
+	public bool HasOutstandingTrickles {
 		get { return m_hasOutstandingTrickles; }
 		// Always raises TrickleCountChanged, even when the value has not changed.
 		set {
@@ -47,7 +47,7 @@ internal class TrickleLogDBAdapter {
 		}
 	}
 
-	public List<TrickleUpdate> GetOustandingTrickles() {
+	public List<TrickleUpdate> GetOutstandingTrickles() {
 		List<TrickleUpdate> trickles = new List<TrickleUpdate>();
 		try {
 			SqlCeConnection conn = GetConnection();
@@ -132,7 +132,7 @@ internal class TrickleLogDBAdapter {
 			command.ExecuteNonQuery();
 			// Set only after the insert succeeds; an insert failure is logged and leaves the flag
 			// as it was.
-			HasOustandingTrickles = true;
+			HasOutstandingTrickles = true;
 		} catch (Exception ee) {
 			Logger.GetInstance().Error(GetType().Name, "Error inserting TrickleUpdate", ee);
 		}

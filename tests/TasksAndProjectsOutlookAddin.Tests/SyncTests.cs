@@ -52,7 +52,7 @@ namespace TasksAndProjectsOutlookAddin.Tests
             Task task = Model.CreateNewTask(props);
             Assert.Equal(SyncStatusUpdate.STATUS_COMPLETED, TestApp.Sync());
             Assert.True(task.IsAssignedGlobalId());
-            Assert.False(Model.GetTrickleLogDBAdapter().HasOustandingTrickles);
+            Assert.False(Model.GetTrickleLogDBAdapter().HasOutstandingTrickles);
 
             string folderB = TestData.FreshDataFolder();
             TestApp.Start(folderB);
@@ -134,7 +134,7 @@ namespace TasksAndProjectsOutlookAddin.Tests
             });
             TestApp.Sync();
             Assert.IsType<ReloginForm>(Assert.Single(relogin));
-            Assert.True(Model.GetTrickleLogDBAdapter().HasOustandingTrickles);
+            Assert.True(Model.GetTrickleLogDBAdapter().HasOutstandingTrickles);
 
             Assert.Equal(SyncStatusUpdate.STATUS_COMPLETED, TestApp.Sync());
             Assert.True(Model.findProjectByName("Garden").IsAssignedGlobalId());
@@ -228,7 +228,7 @@ namespace TasksAndProjectsOutlookAddin.Tests
             {
                 Assert.Equal(SyncStatusUpdate.STATUS_COMPLETED, TestApp.Sync());
                 Assert.Equal(41, garden.GlobalId);
-                Assert.Empty(Model.GetTrickleLogDBAdapter().GetOustandingTrickles());
+                Assert.Empty(Model.GetTrickleLogDBAdapter().GetOutstandingTrickles());
                 Assert.Equal(SyncStatusUpdate.STATUS_COMPLETED, TestApp.Sync());
                 Assert.Equal("unnamed", Model.FindProjectByGlobalId(42).Note);
             }
