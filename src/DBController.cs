@@ -374,8 +374,7 @@ namespace TasksAndProjectsOutlookAddin
             }
             else if (dramezoObject is TaskContactAttachment)
             {
-                // Must match the table name created in initialize.
-                return "Contact_Attachments";
+                return ContactAttachmentsDBAdapter.TABLE_NAME;
             }
             else if (dramezoObject is TaskEmailAttachment)
             {

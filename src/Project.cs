@@ -72,7 +72,7 @@ namespace TasksAndProjectsOutlookAddin {
 
         public void UiToggleStar() {
             _star = !_star;
-            NotifyPropertyChanged("StarImage");
+            NotifyPropertyChanged(UIPROP_STAR);
         }
 
         public Image StarImage {
