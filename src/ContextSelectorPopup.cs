@@ -202,20 +202,15 @@ namespace TasksAndProjectsOutlookAddin
 
 		public void EnsureVisible()
 		{
-			Control control = this;
-			Rectangle screen = control.DisplayRectangle;
-			screen.Y = control.Top;
-			screen.X = control.Left;
-
-			Rectangle result = Screen.GetWorkingArea(control);
+			Rectangle result = Screen.GetWorkingArea(this);
 
 			// Shifts the form back inside the working area, first off the right or bottom edge,
 			// then off the left or top edge. For example, with an area of 0..1920, Left=1800 and
 			// Width=295, Left moves by -175 to 1625.
-			control.Left += System.Math.Min(0, result.Left + result.Width - control.Left - control.Width);
-			control.Left -= System.Math.Min(0, control.Left - result.Left);
-			control.Top += System.Math.Min(0, result.Top + result.Height - control.Top - control.Height);
-			control.Top -= System.Math.Min(0, control.Top - result.Top);
+			Left += System.Math.Min(0, result.Left + result.Width - Left - Width);
+			Left -= System.Math.Min(0, Left - result.Left);
+			Top += System.Math.Min(0, result.Top + result.Height - Top - Height);
+			Top -= System.Math.Min(0, Top - result.Top);
 		}
 	}
 }

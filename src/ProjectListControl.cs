@@ -212,7 +212,6 @@ namespace TasksAndProjectsOutlookAddin
                     {
                         case 0:
                             //star col
-                            DataGridViewCell cell = projectsGridView.Rows[e.RowIndex].Cells[e.ColumnIndex];
                             ToggleProjectStar(project);
                             break;
                         case 1:

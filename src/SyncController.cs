@@ -962,7 +962,6 @@ namespace TasksAndProjectsOutlookAddin
                     try
                     {
                         XmlNode trickleResponseNode = responseNodeList.Item(i);
-                        String responseType = trickleResponseNode.Name;
                         TrickleUpdateResponse trickleResponse = DecodeTrickleUpdateResponse(trickleResponseNode);
                         // An acknowledgement that cannot be decoded is logged and skipped, so its
                         // trickle stays outstanding and is sent again with the next upload.
@@ -1010,7 +1009,6 @@ namespace TasksAndProjectsOutlookAddin
                     if (!String.IsNullOrEmpty(lastUpdatedServer) &&
                         "0" != lastUpdatedServer)
                     {
-                        m_syncProps.GetLastUpdated();
                         m_syncProps.SetLastUpdated(lastUpdatedServer);
                     }
                 }

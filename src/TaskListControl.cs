@@ -693,17 +693,16 @@ namespace TasksAndProjectsOutlookAddin
 				}
 				else
 				{
-					Task currentTaskItem = currentTask;
 					Task swapTaskItem = tasksBindingSource[swapPosition] as Task;
-					if (currentTaskItem != null && swapTaskItem != null)
+					if (currentTask != null && swapTaskItem != null)
 					{
-                        _upDownStrategy.MoveUp(currentTaskItem, swapTaskItem);
+                        _upDownStrategy.MoveUp(currentTask, swapTaskItem);
                         // Cleared before the swap so the old row does not keep its highlight once
                         // the position moves.
                         tasksGridView.ClearSelection();
 
 						_viewBindingList[currentPosition] = swapTaskItem;
-						_viewBindingList[swapPosition] = currentTaskItem;
+						_viewBindingList[swapPosition] = currentTask;
 						tasksBindingSource.Position = swapPosition;
                     }
 				}
@@ -730,14 +729,13 @@ namespace TasksAndProjectsOutlookAddin
 				else
 				{
 					Task swapTaskItem = tasksBindingSource[swapPosition] as Task;
-					Task currentTaskItem = currentTask;
-					if (swapTaskItem != null && currentTaskItem != null)
+					if (swapTaskItem != null && currentTask != null)
 					{
-						_upDownStrategy.MoveDown(currentTaskItem, swapTaskItem);
+						_upDownStrategy.MoveDown(currentTask, swapTaskItem);
                         tasksGridView.ClearSelection();
 
                         _viewBindingList[currentPosition] = swapTaskItem;
-						_viewBindingList[swapPosition] = currentTaskItem;
+						_viewBindingList[swapPosition] = currentTask;
 						tasksBindingSource.Position = swapPosition;
 					}
 				}

@@ -164,7 +164,6 @@ internal class TrickleLogDBAdapter {
 			using (SqlCeDataReader reader = command.ExecuteReader()) {
 				if (reader.Read()) {
 					int val = reader.GetInt32(0);
-					int actual = (int)reader["pending"];
 
 					return val;
 				} else {
