@@ -104,8 +104,8 @@ namespace TasksAndProjectsOutlookAddin
             {
                 SqlCeConnection conn = GetConnection();
                 String insert = 
-                    String.Format("insert into " + TABLE_NAME + " (global_id, task_id, ol_entry_id, contact_name, first_name, last_name, company_name, contact_task_order)" +
-                        "  values (@GLOBAL_ID, @TASK_ID, @OL_ENTRY_ID, @CONTACT_NAME, @FIRST_NAME, @LAST_NAME, @COMPANY_NAME, @CONTACT_TASK_ORDER);");
+                    "insert into " + TABLE_NAME + " (global_id, task_id, ol_entry_id, contact_name, first_name, last_name, company_name, contact_task_order)" +
+                        "  values (@GLOBAL_ID, @TASK_ID, @OL_ENTRY_ID, @CONTACT_NAME, @FIRST_NAME, @LAST_NAME, @COMPANY_NAME, @CONTACT_TASK_ORDER);";
                 SqlCeCommand cmd = new SqlCeCommand(insert, conn);
                 // When no global id has been assigned, NULL is stored instead of a placeholder
                 // value.

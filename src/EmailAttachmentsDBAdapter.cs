@@ -123,14 +123,13 @@ namespace TasksAndProjectsOutlookAddin
             try
             {
                 SqlCeConnection connection = GetConnection();
-                // String.Format has no arguments here; every value is bound as a parameter below.
-                String sql = String.Format(
-
+                // Every value is bound as a parameter below.
+                String sql =
                     "insert into " + EmailAttachmentsDBAdapter.TABLE_NAME
                          + " (global_id, task_id, entry_id, store_id, subject, summary, from_email,"
                          + " display_name, email_timestamp, email_task_order) "
                          + " values (@GLOBAL_ID, @TASK_ID, "
-                         + " @ENTRY_ID, @STORE_ID, @SUBJECT, @SUMMARY, @FROM_EMAIL, @DISPLAY_NAME, @EMAIL_TIMESTAMP, @EMAIL_TASK_ORDER);");
+                         + " @ENTRY_ID, @STORE_ID, @SUBJECT, @SUMMARY, @FROM_EMAIL, @DISPLAY_NAME, @EMAIL_TIMESTAMP, @EMAIL_TASK_ORDER);";
 
                 SqlCeCommand command = new SqlCeCommand(sql, connection);
                 // A global id is written only once one has been assigned; otherwise the column

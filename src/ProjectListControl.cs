@@ -300,7 +300,7 @@ namespace TasksAndProjectsOutlookAddin
                         // This branch returns before ProjectDeleted is raised.
                         if (projectsBS.Count == 0)
                         {
-                            SelectedProject = Project.GetNullObject();;
+                            SelectedProject = Project.GetNullObject();
                             if (ProjectSelected != null)
                             {
                                 ProjectSelected(Project.GetNullObject());

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using TasksAndProjectsOutlookAddin;
 using
  Outlook = Microsoft.Office.Interop.Outlook;
 using System.Drawing.Imaging;

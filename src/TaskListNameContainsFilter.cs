@@ -32,7 +32,7 @@ namespace TasksAndProjectsOutlookAddin
             }
 
             // Case-insensitive substring match in the current culture; "rep" finds "Report".
-            return (task.Name.IndexOf(_strFilter, StringComparison.CurrentCultureIgnoreCase) == -1) ? false : true;
+            return task.Name.IndexOf(_strFilter, StringComparison.CurrentCultureIgnoreCase) != -1;
         }
     }
 }

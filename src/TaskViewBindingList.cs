@@ -123,7 +123,7 @@ namespace TasksAndProjectsOutlookAddin
 
         public IList<Task> GetItems()
         {
-            return (IList<Task>)this.Items;
+            return this.Items;
         }
 
         private string _viewName;

@@ -67,7 +67,7 @@ internal class TrickleLogDBAdapter {
 					update.ObjectType = (TrickleUpdate.TrickleObjectType)(int)reader["object_type"];
 					update.OperationType = (TrickleUpdate.TrickleOperationType)(int)reader["operation_type"];
 					int committed = (int)reader["committed"];
-					update.Committed = (committed == 1 ? true : false);
+					update.Committed = committed == 1;
 
 					trickles.Add(update);
 				}
@@ -121,8 +121,8 @@ internal class TrickleLogDBAdapter {
 		}
 		try {
 			SqlCeConnection conn = GetConnection();
-			string sql = String.Format("insert into Trickle_Log (object_id, object_global_id, object_type, operation_type, committed) " +
-										 " values ( @OBJECT_ID, @OBJECT_GLOBAL_ID, @OBJECT_TYPE, @OPERATION_TYPE, @COMMITTED);");
+			string sql = "insert into Trickle_Log (object_id, object_global_id, object_type, operation_type, committed) " +
+										 " values ( @OBJECT_ID, @OBJECT_GLOBAL_ID, @OBJECT_TYPE, @OPERATION_TYPE, @COMMITTED);";
 			SqlCeCommand command = new SqlCeCommand(sql, conn);
 			command.Parameters.Add(new SqlCeParameter("@OBJECT_ID", dramezoObject.Id));
 			command.Parameters.Add(new SqlCeParameter("@OBJECT_GLOBAL_ID", dramezoObject.IsAssignedGlobalId() ? (object)dramezoObject.GlobalId : DBNull.Value));
