@@ -1,4 +1,4 @@
 #!/bin/sh
 # Stand-in for the web browser that Windows' htmlfile association would start: it appends each
 # URL it is given to a file ($BROWSER_STANDIN_LOG, or browser-standin.log in the home folder).
-echo "$1" >> "${BROWSER_STANDIN_LOG:-$HOME/browser-standin.log}"
+echo "$*" >> "${BROWSER_STANDIN_LOG:-$HOME/browser-standin.log}"
