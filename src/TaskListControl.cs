@@ -478,6 +478,7 @@ namespace TasksAndProjectsOutlookAddin
 			Task currentTask = tasksBindingSource.Current as Task;
 			if (col.Name == DoneColumn.Name)
 			{
+				tasksGridView.CancelEdit();
 				_dataModel.ToggleTaskCompleted(currentTask);
 
 				if (e.RowIndex < tasksGridView.Rows.Count && e.RowIndex >= 0)

@@ -143,6 +143,25 @@ namespace TasksAndProjectsOutlookAddin.Tests
         }
 
         [Fact]
+        public void DoneClickCompletesOnlyTheClickedTask()
+        {
+            QuickAdd(m_inBasket, "Alpha");
+            QuickAdd(m_inBasket, "Beta");
+            QuickAdd(m_inBasket, "Gamma");
+            Task beta = TestApp.Rows(m_inBasket)[1];
+            DataGridView grid = m_inBasket.DataGridView;
+            grid.CurrentCell = grid.Rows[0].Cells["DoneColumn"];
+            grid.BeginEdit(false);
+            ((IDataGridViewEditingCell)grid.CurrentCell).EditingCellFormattedValue = true;
+            typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, 0) });
+            grid.CurrentCell = grid.Rows[1].Cells["NameColumn"];
+            Assert.True(Saved("Alpha").Completed);
+            Assert.False(beta.Completed);
+            Assert.False(Saved("Beta").Completed);
+        }
+
+        [Fact]
         public void TaskDialogShowsAndChangesTheProject()
         {
             Project explore = TestApp.Model.findProjectByName("Dramezo: Explore Features (Outlook)");
